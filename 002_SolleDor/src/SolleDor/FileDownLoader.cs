@@ -10,7 +10,7 @@ namespace SolleDor
         /// <summary>
         /// FTPAccessオブジェクト
         /// </summary>
-        clsLibFTPAccess.FTPAccess libFTPAccess = null;                                          //FTP通信用変数
+        FTPAccess libFTPAccess = null;                                          //FTP通信用変数
 
         /// <summary>
         /// FTPACCessに渡す変数のプロパティー
@@ -32,7 +32,7 @@ namespace SolleDor
         public FileDownLoader()
         {
             //FTPアクセスインスタンス生成
-            this.libFTPAccess = new clsLibFTPAccess.FTPAccess(2374, 8319);
+            this.libFTPAccess = new FTPAccess(2374, 8319);
 
         }
 
@@ -46,7 +46,7 @@ namespace SolleDor
         public FileDownLoader(string strFTPAddress, string strFTPFileName, string strSourceVersionInfoFileName, string strDestinationVersionInfoFileName)
         {
             //FTPアクセスインスタンス生成
-            this.libFTPAccess = new clsLibFTPAccess.FTPAccess(2374, 8319);
+            this.libFTPAccess = new FTPAccess(2374, 8319);
             
             this.strFTPAddress = strFTPAddress;
             this.strFTPFileName = strFTPFileName;                                                                           

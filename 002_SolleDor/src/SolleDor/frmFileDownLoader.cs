@@ -42,12 +42,12 @@ namespace SolleDor
         private void FileDownLoad()
         {
             //FTP
-            clsLibFTPAccess.FTPAccess ftpAccess = null;
+            FTPAccess ftpAccess = null;
 
             int intFileCount = 0;
 
             //FTPAccess設定
-            ftpAccess = new clsLibFTPAccess.FTPAccess(2374, 8319);
+            ftpAccess = new FTPAccess(2374, 8319);
 
             try
             {

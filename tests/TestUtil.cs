@@ -1,0 +1,16 @@
+using System;
+using System.IO;
+
+namespace Evnovex.Tests
+{
+    // A fresh folder under /tmp for one test.
+    static class TestUtil
+    {
+        public static string NewFolder()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "evnovex-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(path);
+            return path;
+        }
+    }
+}
