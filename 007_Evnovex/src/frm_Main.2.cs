@@ -13,24 +13,7 @@ namespace Evnovex
 {
     public partial class frm_Main : Form
     {
-        private bool nDataSavedFlg;
         private StringCtrl sc = new StringCtrl();
-        public DataGridView dataGridView_ClickPostMyPageList;
-        Button btn_SelectRowAdd;
-        RadioButton rdoBtn_OneLabelPrint;
-        private string strRegistryKey;
-        // 宛先郵便番号(更新前)
-        private string strDestinationZipCodeSrc;
-        private int nSelColumnIndex;
-        private int nSelRowIndex;
-        private int nDropRowIndex;
-        private int nDropColumnIndex;
-        // パブリック値
-        private PublicValue val_opt;
-        private cls_ZipCode Zip;
-        private List<string> ArticleProductList;
-        // 内容品名カラム編集中の文字列
-        private string strArticleProduct;
         /// <summary>
         /// Reads the options under the current user's Option subkey into val_opt. Returns false and
         /// leaves val_opt unchanged when the subkey does not exist.

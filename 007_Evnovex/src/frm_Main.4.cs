@@ -8,36 +8,24 @@ using Microsoft.Web.WebView2.WinForms;
 
 using Evnovex.Properties;
 
-using Spreadsheet;
 
 
 
-using clsLibCheckLicense;
 
 
 
-using ClickPost_MyPageBot;
 
 
 using SolleDor;
 
-using drawUserItems;
 
-using clsLibProcessObj;
-using clsLibFileAccess;
-using clsLibFTPAccess;
-using clsLibHardwareNetwork;
-using clsLibTrialLimit;
-using static clsLibTrialLimit.clsTrialLimitExpirationDate;
 
-using clsLibFileDownLoader;
 
 using Login;
 using Microsoft.Web.WebView2.Core;
 
 
 
-using clsLibString;
 using SplashScreen;
 using System.Security.Policy;
 

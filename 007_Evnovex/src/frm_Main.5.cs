@@ -7,7 +7,6 @@ using System.IO;
 using Microsoft.Win32;
 using Newtonsoft.Json.Linq;
 
-using FormatCheck;
 
 using SolleDor;
 

@@ -5,17 +5,14 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using SolleDor;
-using static SolleDor.PublicValue;
-using static SolleDor.PublicFunction;
+using static Evnovex.PublicValue;
 using System.Threading.Tasks;
 using Microsoft.Web.WebView2.Core;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
-using System.Web;
 using Evnovex.Properties;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using clsLibFileAccess;
 
 namespace Evnovex
 {

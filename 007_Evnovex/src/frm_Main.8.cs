@@ -10,7 +10,6 @@ using System.Drawing.Printing;
 using System.Threading;
 using Microsoft.Web.WebView2.WinForms;
 using Microsoft.Web.WebView2.Core;
-using System.Runtime.Remoting.Channels;
 
 using SolleDor;
 

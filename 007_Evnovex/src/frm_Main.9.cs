@@ -1,4 +1,3 @@
-using clsLibHardwareNetwork;
 using Evnovex.Properties;
 using Microsoft.Win32;
 using System;
@@ -31,7 +30,7 @@ namespace Evnovex
             objLic.strSerial = tl.strSerialNo;
 
             //CD-ROMドライブを割り出してレジストリから申し込み番号を返す
-            int nChk = objLic.CheckLisenceActivation(clsLibHardwareNetwork.CheckLicense.enumLisenceActivationMode.CDDrive);
+            int nChk = objLic.CheckLisenceActivation(SolleDor.CheckLicense.enumLisenceActivationMode.CDDrive);
 
             //画面表示フラグを表示にする（初期表示は非表示）
             toolStripBtn_RegistUserInfo.Visible = true;

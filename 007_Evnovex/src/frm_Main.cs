@@ -10,8 +10,6 @@ using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.Win32;
 using SplashScreen;
 using SolleDor;
-using CheckLicense;
-using Evnovex.Service;
 using Microsoft.Web.WebView2.Core;
 using Login;
 
@@ -34,7 +32,6 @@ namespace Evnovex
 
         PublicValue.enumSerialFlg eSerialFlg = PublicValue.enumSerialFlg.Trial;
         string strStopMessage = String.Empty;
-        StringCtrl sc;
         List<string> listDestinationZipCode = new List<string>();
         List<string> listDestinationAddress = new List<string>();
         List<string> listDestinationName = new List<string>();

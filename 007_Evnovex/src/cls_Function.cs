@@ -1,0 +1,14 @@
+namespace Evnovex
+{
+    /// <summary>
+    /// 共通関数
+    /// </summary>
+    public class cls_Function
+    {
+        // 改行をHTMLの改行コードに置換（CSVの1行を保つ）
+        public string ReplaceEnterChar(string strSrc)
+        {
+            return strSrc.Replace("\r\n", "<br>").Replace("\r", "<br>").Replace("\n", "<br>");
+        }
+    }
+}
