@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 
+// Windows Forms under Mono runs one window system for the process: tests take turns.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Evnovex.Tests
 {
     // A fresh folder under /tmp for one test.

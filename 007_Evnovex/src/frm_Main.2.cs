@@ -30,7 +30,7 @@ namespace Evnovex
                 obj = reg.GetValue("DataBaseSaveOnAppClose");
                 // The value is stored as the string "1" or "0", as written by SaveRegistry; any
                 // other value counts as false.
-                if (sc.ConvertToString(obj.ToString()) == "1")
+                if (sc.ConvertToString(obj) == "1")
                 {
                     val_opt.Option.SaveDataBaseApplicationClose = true;
                 }
@@ -40,16 +40,16 @@ namespace Evnovex
                 }
 
                 obj = reg.GetValue("PrintSet_Printer");
-                val_opt.Option.PrinterName = sc.ConvertToString(obj.ToString());
+                val_opt.Option.PrinterName = sc.ConvertToString(obj);
 
                 obj = reg.GetValue("CsvFileImport_FirstRow");
-                val_opt.Option.CsvFileImport_FirstRowField = sc.ConvertToString(obj.ToString());
+                val_opt.Option.CsvFileImport_FirstRowField = sc.ConvertToString(obj);
 
                 obj = reg.GetValue("CsvFileImport_Honorific");
-                val_opt.Option.DestinationHonorific = sc.ConvertToString(obj.ToString());
+                val_opt.Option.DestinationHonorific = sc.ConvertToString(obj);
 
                 obj = reg.GetValue("ClickPostLabelPrint");
-                val_opt.Option.ClickPostLabelPrint = sc.ConvertToInt32(obj.ToString());
+                val_opt.Option.ClickPostLabelPrint = sc.ConvertToInt32(obj);
 
                 reg.Close();
 

@@ -376,9 +376,6 @@ namespace Evnovex
                 //"【テーブル名 指定】"
                 DBAccess.SetTableName("TABLE01");
 
-                //"【既存データ の値格納】"
-                DBAccess.GetDataAllSet();
-
                 //"【データ項目 指定】"
                 DBAccess.nFeildUse_N01 = true;
                 DBAccess.nFeildUse_ID = true;
@@ -398,6 +395,9 @@ namespace Evnovex
                 DBAccess.nFeildUse_T10 = true;
                 DBAccess.nFeildUse_T11 = true;
                 DBAccess.nFeildUse_T12 = true;
+
+                //"【既存データ の値格納】"
+                DBAccess.GetDataAllSet();
 
                 //[出力確認]"
                 if (val_opt.Option.HTMLSourceOutput)

@@ -56,7 +56,14 @@ namespace Microsoft.Web.WebView2.Core
                 Match m = Regex.Match(e.Data ?? "", @"DevTools listening on (ws://\S+)");
                 if (m.Success) endpoint.TrySetResult(m.Groups[1].Value);
             };
-            browser.process.Exited += (s, e) => endpoint.TrySetException(new InvalidOperationException("chromium ended"));
+            // A browser already running on this user data folder takes the start over, as WebView2
+            // shares one browser process per folder: its address is in DevToolsActivePort.
+            browser.process.Exited += (s, e) =>
+            {
+                string[] port = File.Exists(Path.Combine(userDataFolder, "DevToolsActivePort")) ? File.ReadAllLines(Path.Combine(userDataFolder, "DevToolsActivePort")) : new string[0];
+                if (port.Length > 1) endpoint.TrySetResult("ws://127.0.0.1:" + port[0] + port[1]);
+                else endpoint.TrySetException(new InvalidOperationException("chromium ended"));
+            };
             browser.process.EnableRaisingEvents = true;
             browser.process.Start();
             browser.process.BeginErrorReadLine();

@@ -1,0 +1,57 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Evnovex.Tests
+{
+    // Makes frm_Main as the program makes it, with the part of start-up (frmMain_Load) that the
+    // grid jobs need, and runs its handlers as the window runs them.
+    class MainFormHarness : IDisposable
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        public readonly frm_Main Form = new frm_Main();
+
+        public MainFormHarness(string userID = "taro")
+        {
+            typeof(Control).GetMethod("CreateHandle", All, null, Type.EmptyTypes, null).Invoke(Form, null);
+            dynamic valOpt = Get("val_opt");
+            object labels = valOpt.stClickPost_LabelPrintData; labels.GetType().GetMethod("SetInitialData").Invoke(labels, null); Set(valOpt, "stClickPost_LabelPrintData", labels);
+            object honorific = valOpt.stDestinationHonorificData; honorific.GetType().GetMethod("SetInitialData").Invoke(honorific, null); Set(valOpt, "stDestinationHonorificData", honorific);
+            object status = valOpt.stShippingStatusData; status.GetType().GetMethod("SetInitialData").Invoke(status, null); Set(valOpt, "stShippingStatusData", status);
+            Set(valOpt, "strPrintFileSaveFolderMain", TestUtil.NewFolder());
+            Call("Initialize_dataGridView_ClickPostMyPageList");
+            Set(Form, "strUserID", userID);
+        }
+
+        static void Set(object target, string name, object value)
+        {
+            target.GetType().GetField(name, All).SetValue(target, value);
+        }
+
+        public object Get(string name) => typeof(frm_Main).GetField(name, All).GetValue(Form);
+        public void Set(string name, object value) => Set(Form, name, value);
+        public T Control<T>(string name) => (T)Get(name);
+        public DataGridView Grid => Control<DataGridView>("dataGridView_ClickPostMyPageList");
+
+        public object Call(string name, params object[] args)
+        {
+            MethodInfo method = typeof(frm_Main).GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length);
+            try
+            {
+                return method.Invoke(Form, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        // Runs a handler the way a click runs it.
+        public void Click(string handler) => Call(handler, Form, EventArgs.Empty);
+
+        public object Cell(int row, frm_Main.enumClickPostMyPageList column) => Grid.Rows[row].Cells[(int)column].Value;
+
+        public void Dispose() => Form.Dispose();
+    }
+}
