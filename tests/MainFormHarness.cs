@@ -14,7 +14,9 @@ namespace Evnovex.Tests
 
         public MainFormHarness(string userID = "taro")
         {
-            typeof(Control).GetMethod("CreateHandle", All, null, Type.EmptyTypes, null).Invoke(Form, null);
+            // The window is shown without its start-up (sign-in and site), which tests run in parts.
+            Form.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), Form, "frmMain_Load");
+            Form.Show();
             dynamic valOpt = Get("val_opt");
             object labels = valOpt.stClickPost_LabelPrintData; labels.GetType().GetMethod("SetInitialData").Invoke(labels, null); Set(valOpt, "stClickPost_LabelPrintData", labels);
             object honorific = valOpt.stDestinationHonorificData; honorific.GetType().GetMethod("SetInitialData").Invoke(honorific, null); Set(valOpt, "stDestinationHonorificData", honorific);
@@ -22,6 +24,38 @@ namespace Evnovex.Tests
             Set(valOpt, "strPrintFileSaveFolderMain", TestUtil.NewFolder());
             Call("Initialize_dataGridView_ClickPostMyPageList");
             Set(Form, "strUserID", userID);
+            Call("ControlEnable", true);
+            Application.DoEvents();
+        }
+
+        // Answers the dialogs the next action shows (message boxes, file dialogs, the program's
+        // own dialogs) as a user would: answer gets each dialog and closes it.
+        public void Answer(Action<Form> answer)
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (open != Form && open.Visible && open.Modal)
+                    {
+                        timer.Stop();
+                        answer(open);
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        public static T Find<T>(Control parent, Func<T, bool> match) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T && match((T)c)) return (T)c;
+                T inner = Find<T>(c, match);
+                if (inner != null) return inner;
+            }
+            return null;
         }
 
         static void Set(object target, string name, object value)

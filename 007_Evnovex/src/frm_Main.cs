@@ -576,7 +576,7 @@ namespace Evnovex
 
                 grpBox_Extraction.Enabled = nEnable;
 
-                toolStripBtn_Stop.Enabled = nEnable;
+                toolStripBtn_Stop.Enabled = !nEnable;
 
                 toolStripBtn_Setting.Enabled = nEnable;
                 toolStripBtn_CsvFileImport.Enabled = nEnable;
@@ -620,7 +620,7 @@ namespace Evnovex
 
                 toolStripBtn_DataSave.Enabled = false;
 
-                toolStripBtn_Stop.Enabled = false;
+                toolStripBtn_Stop.Enabled = !nEnable;
 
                 toolStripBtn_Setting.Enabled = true;
                 toolStripBtn_CsvFileImport.Enabled = false;

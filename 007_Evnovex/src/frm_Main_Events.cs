@@ -194,10 +194,10 @@ namespace Evnovex
                     parser.ReadFields();
                     Count++;
                 }
-                // Any selection in the first-row combo box means the file has a header row, so one
-                // record is taken off the total. For example, a file with 11 lines and a header
-                // gives a progress maximum of 10.
-                if (sc.ConvertToString(this.toolStripCmbBox_FirstRowField.SelectedItem).Length > 0)
+                // The second item of the first-row combo box (先頭行は項目名) means the file has a
+                // header row, so one record is taken off the total. For example, a file with 11
+                // lines and a header gives a progress maximum of 10.
+                if (this.toolStripCmbBox_FirstRowField.SelectedIndex > 0)
                 {
                     Count--;
                 }
@@ -235,7 +235,7 @@ namespace Evnovex
                     Count++;
                     // This check must use the same combo box test as the count above, or the
                     // header row would be imported as data and the progress bar would overrun.
-                    if (Count == 1 && sc.ConvertToString(this.toolStripCmbBox_FirstRowField.SelectedItem).Length > 0)
+                    if (Count == 1 && this.toolStripCmbBox_FirstRowField.SelectedIndex > 0)
                     {
                         //1行目をフィールド名として取り込むなら、
                         //1行目をフィールド名に取り込み1行目のデータをスキップ
