@@ -30,14 +30,16 @@ namespace Evnovex.Tests
 
         // Answers the dialogs the next action shows (message boxes, file dialogs, the program's
         // own dialogs) as a user would: answer gets each dialog and closes it.
-        public void Answer(Action<Form> answer)
+        public void Answer(Action<Form> answer) => AnswerDialogs(answer, Form);
+
+        public static void AnswerDialogs(Action<Form> answer, Form owner = null, Func<Form, bool> which = null)
         {
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
                 {
-                    if (open != Form && open.Visible && open.Modal)
+                    if (open != owner && open.Visible && open.Modal && (which == null || which(open)))
                     {
                         timer.Stop();
                         answer(open);

@@ -398,5 +398,25 @@ namespace Evnovex.Tests
                 Assert.Equal(0, main.Call("GetCheckCountOperationTarget", PublicValue.enumOperationTargetMode.NotInternalNumber_CheckOn));
             }
         }
+        [Fact]
+        public void HelpButtonAndF1OpenTheHelpFileInTheViewer()
+        {
+            string folder = TestUtil.NewFolder();
+            string viewer = Path.Combine(folder, "viewer.sh");
+            File.WriteAllText(viewer, "#!/bin/sh\necho \"$@\" >> " + folder + "/opened.txt\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
+            Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+            using (MainFormHarness main = new MainFormHarness())
+            {
+                main.Click("toolStripBtn_Help_Click");
+                main.Call("frm_Main_KeyUp", main.Form, new KeyEventArgs(Keys.F1));
+                string opened = Path.Combine(folder, "opened.txt");
+                DateTime end = DateTime.Now.AddSeconds(10);
+                while ((!File.Exists(opened) || File.ReadAllLines(opened).Length < 2) && DateTime.Now < end) System.Threading.Thread.Sleep(100);
+                Assert.Equal(new[] { Path.Combine(Application.StartupPath, "Evnovex.chm") }, File.ReadAllLines(opened).Distinct());
+            }
+            // The help file ships beside the program.
+            Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(typeof(frm_Main).Assembly.Location), "Evnovex.chm")));
+        }
     }
 }

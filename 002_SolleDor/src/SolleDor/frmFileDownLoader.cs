@@ -140,9 +140,9 @@ namespace SolleDor
         private static bool IsInsideFolder(string strBaseFolder, string strPath)
         {
             string strBaseFullPath = System.IO.Path.GetFullPath(strBaseFolder + "\\");
-            if (!strBaseFullPath.EndsWith("\\"))
+            if (!strBaseFullPath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
             {
-                strBaseFullPath += "\\";
+                strBaseFullPath += System.IO.Path.DirectorySeparatorChar;
             }
             string strFullPath = System.IO.Path.GetFullPath(strPath);
             return strFullPath.StartsWith(strBaseFullPath, StringComparison.OrdinalIgnoreCase);
