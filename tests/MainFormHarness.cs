@@ -32,7 +32,7 @@ namespace Evnovex.Tests
         // own dialogs) as a user would: answer gets each dialog and closes it.
         public void Answer(Action<Form> answer) => AnswerDialogs(answer, Form);
 
-        public static void AnswerDialogs(Action<Form> answer, Form owner = null, Func<Form, bool> which = null)
+        public static Timer AnswerDialogs(Action<Form> answer, Form owner = null, Func<Form, bool> which = null)
         {
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
@@ -47,6 +47,7 @@ namespace Evnovex.Tests
                 }
             };
             timer.Start();
+            return timer;
         }
 
         public static T Find<T>(Control parent, Func<T, bool> match) where T : Control

@@ -81,10 +81,11 @@ namespace Evnovex.Tests
             // Nothing changed: no download form, nothing fetched again.
             File.Delete(zipData);
             shown = null;
-            MainFormHarness.AnswerDialogs(d => { shown = d.Text; d.DialogResult = DialogResult.OK; }, null, IsMessageBox);
-            new cls_ApplicationUpdate().ApplicationUpdate();
+            using (MainFormHarness.AnswerDialogs(d => { shown = d.Text; d.DialogResult = DialogResult.OK; }, null, IsMessageBox))
+            {
+                new cls_ApplicationUpdate().ApplicationUpdate();
+            }
             Assert.False(File.Exists(zipData));
-            Application.DoEvents();
             Assert.Null(shown);
         }
     }
