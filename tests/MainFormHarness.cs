@@ -12,6 +12,14 @@ namespace Evnovex.Tests
         const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
         public readonly frm_Main Form = new frm_Main();
 
+        // With startUp the window runs its whole start-up (frmMain_Load) as the program does;
+        // the caller answers its dialogs.
+        public MainFormHarness(bool startUp)
+        {
+            Form.Show();
+            Application.DoEvents();
+        }
+
         public MainFormHarness(string userID = "taro")
         {
             // The window is shown without its start-up (sign-in and site), which tests run in parts.
@@ -32,16 +40,17 @@ namespace Evnovex.Tests
         // own dialogs) as a user would: answer gets each dialog and closes it.
         public void Answer(Action<Form> answer) => AnswerDialogs(answer, Form);
 
-        public static Timer AnswerDialogs(Action<Form> answer, Form owner = null, Func<Form, bool> which = null)
+        public static Timer AnswerDialogs(Action<Form> answer, Form owner = null, Func<Form, bool> which = null, bool keep = false)
         {
             Timer timer = new Timer { Interval = 200 };
+            System.Collections.Generic.HashSet<Form> answered = new System.Collections.Generic.HashSet<Form>();
             timer.Tick += (s, e) =>
             {
                 foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
                 {
-                    if (open != owner && open.Visible && open.Modal && (which == null || which(open)))
+                    if (open != owner && !(open is frm_Main) && open.Visible && open.Modal && (which == null || which(open)) && answered.Add(open))
                     {
-                        timer.Stop();
+                        if (!keep) timer.Stop();
                         answer(open);
                     }
                 }
@@ -80,7 +89,8 @@ namespace Evnovex.Tests
             }
             catch (TargetInvocationException e)
             {
-                throw e.InnerException;
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
             }
         }
 

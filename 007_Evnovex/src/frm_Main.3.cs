@@ -83,7 +83,7 @@ namespace Evnovex
 				rectangle.Inflate(-2, -2);
 				TextRenderer.DrawText(e.Graphics, 
                     (e.RowIndex + 1).ToString(), 
-                    e.InheritedRowStyle.Font, 
+                    e.InheritedRowStyle.Font ?? dataGridView.Font, 
                     rectangle, 
                     e.InheritedRowStyle.ForeColor,
                     TextFormatFlags.VerticalCenter | TextFormatFlags.Right
@@ -450,9 +450,9 @@ namespace Evnovex
                 newShippingEndRow += 20;
             }
 
-            // The clamp applies only when totalCount is below the end index. With totalCount equal
-            // to 20 the end stays at 19, and with exactly 40 the second window stays 20..39.
-            if (totalCount < newShippingEndRow)
+            // The clamp applies when totalCount does not pass the end index, so the window never
+            // runs past the last row: with totalCount 19 the end becomes 18, with 20 it stays 19.
+            if (totalCount <= newShippingEndRow)
             {
                 newShippingEndRow = totalCount - 1;
             }

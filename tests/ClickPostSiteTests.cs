@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Web.WebView2.WinForms;
+using Microsoft.Win32;
+using Newtonsoft.Json.Linq;
+using Xunit;
+using Col = Evnovex.frm_Main.enumClickPostMyPageList;
+
+namespace Evnovex.Tests
+{
+    // The jobs on the Click Post site, end to end: frm_Main's start-up and handlers, the WebView2
+    // stand-in with Debian's chromium, the site stand-in (stubs/clickpost/site.py, started here on
+    // the port that tests/run.sh maps the site's host names to) and the Acrobat stand-in.
+    public class ClickPostSiteTests : IDisposable
+    {
+        static readonly string Root = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ClickPostSiteTests).Assembly.Location), "..", "..", ".."));
+        readonly string data = Path.Combine(TestUtil.NewFolder(), "site.json");
+        readonly string spool = TestUtil.NewFolder();
+        Process site;
+
+        public ClickPostSiteTests()
+        {
+            StartSite("");
+            Environment.SetEnvironmentVariable("EVNOVEX_SPOOL", spool);
+            using (RegistryKey key = Registry.ClassesRoot.CreateSubKey(@"acrobat\DefaultIcon"))
+            {
+                key.SetValue("", Path.Combine(Root, "stubs", "acrobat", "acrobat.sh"));
+            }
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData));
+        }
+
+        void StartSite(string options)
+        {
+            if (site != null) { site.Kill(); site.WaitForExit(); }
+            site = Process.Start(new ProcessStartInfo("python3", Path.Combine(Root, "stubs", "clickpost", "site.py") + " --port 18443 --card 1234 --data " + data + " " + options)
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            site.StandardOutput.ReadLine();
+        }
+
+        public void Dispose()
+        {
+            site.Kill();
+        }
+
+        JArray Shipments() => (JArray)JObject.Parse(File.ReadAllText(data))["shipments"];
+
+        // The program's start-up, signing in with the account entered in the login dialog.
+        static MainFormHarness StartAndSignIn(string webSite, string id, out Timer dialogs)
+        {
+            dialogs = MainFormHarness.AnswerDialogs(d =>
+            {
+                if (d is frm_RegistUserInfo) d.DialogResult = DialogResult.Cancel;
+                else if (d is Login.frm_Login login)
+                {
+                    Func<string, Control> field = name => (Control)typeof(Login.frm_Login).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(login);
+                    ((ComboBox)field("cmbBox_WebSite")).SelectedItem = webSite;
+                    field("txtID").Text = id;
+                    field("txtPassword").Text = "pw";
+                    typeof(Login.frm_Login).GetMethod("btnRegist_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(login, new object[] { login, EventArgs.Empty });
+                    typeof(Login.frm_Login).GetMethod("btnLogin_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(login, new object[] { login, EventArgs.Empty });
+                }
+                else d.DialogResult = DialogResult.Yes;
+            }, null, null, true);
+            return new MainFormHarness(true);
+        }
+
+        static string Source(MainFormHarness main, string view) => main.Control<WebView2>(view).CoreWebView2.Source;
+
+        static void AddNewRow(MainFormHarness main, string name, string zip)
+        {
+            main.Click("btn_RowAdd_Click");
+            main.Call("SetComboBoxCellArticleProduct", 0, "本", false);
+            main.Grid.Rows[0].Cells[(int)Col.DestinationZipCode].Value = zip;
+            main.Grid.Rows[0].Cells[(int)Col.DestinationAddress].Value = "東京都千代田区千代田1-1";
+            main.Grid.Rows[0].Cells[(int)Col.DestinationName].Value = name;
+            main.Grid.Rows[0].Cells[(int)Col.DestinationHonorific].Value = "様";
+        }
+
+        [Fact]
+        public void YahooSignInRegistersPaysPrintsSavesAndFetchesTheHistory()
+        {
+            Timer dialogs;
+            using (MainFormHarness main = StartAndSignIn("Yahoo!JAPAN", "hanako@yahoo.co.jp", out dialogs))
+            using (dialogs)
+            {
+                Assert.Equal("https://clickpost.jp/mypage/index", Source(main, "webViewMain"));
+                Assert.Equal("hanako", main.Get("strUserID"));
+                Assert.Equal(1, main.Control<ComboBox>("cmbBox_GetClickPostTopShippingListPageCount").Items.Count);
+                PublicValue valOpt = (PublicValue)main.Get("val_opt");
+                Assert.True(File.Exists(Path.Combine(valOpt.strDataBeseFolder.Replace('\\', '/'), "DataBase_Evnovex_hanako.mdb")));
+
+                // Job 5: register two checked rows, pay with the wallet's card, print one label each, save.
+                AddNewRow(main, "山田太郎", "1000001");
+                AddNewRow(main, "佐藤花子", "1500001");
+                main.Control<TextBox>("text_WalletCreditCardUnder4").Text = "1234";
+                main.Control<TextBox>("text_Password").Text = "123";
+                main.Control<RadioButton>("rdoBtn_OneLabelPrint").Checked = true;
+                main.Click("btn_ClickPostNewShippingRegist_Click");
+
+                JArray shipments = Shipments();
+                Assert.Equal(new[] { "佐藤花子", "山田太郎" }, shipments.Select(s => (string)s["name"]));
+                string[] tracking = shipments.Select(s => (string)s["tracking"]).ToArray();
+                foreach (string number in tracking)
+                {
+                    int r = main.Grid.Rows.Cast<DataGridViewRow>().First(row => (string)row.Cells[(int)Col.ShippingTrackingNumber].Value == number).Index;
+                    Assert.Equal(12, ((string)main.Cell(r, Col.ShippingInternalNumber)).Length);
+                    Assert.True(File.Exists(Path.Combine(valOpt.strPrintFileSaveFolderMain.Replace('\\', '/'), number + ".pdf")));
+                    Assert.True(File.Exists(Path.Combine(spool, "default", number + ".pdf")));
+                }
+                Assert.True((bool)main.Get("nDataSavedFlg"));
+
+                // Job 6: a row's label cell prints its saved label again.
+                Directory.Delete(Path.Combine(spool, "default"), true);
+                main.Grid.CurrentCell = main.Grid.Rows[0].Cells[(int)Col.ClickPost_LabelPrint];
+                main.Call("dataGridView_ClickPostMyPageList_CellMouseUp", main.Grid, new DataGridViewCellMouseEventArgs((int)Col.ClickPost_LabelPrint, 0, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
+                Assert.Single(Directory.GetFiles(Path.Combine(spool, "default")));
+
+                // Job 4: the history comes back from My Page and the detail pages.
+                main.Grid.Rows.Clear();
+                main.Click("btn_GetClickPostTopShippingList_Click");
+                Assert.Equal(2, main.Grid.RowCount);
+                Assert.Equal(tracking[1], main.Cell(0, Col.ShippingTrackingNumber));
+                Assert.Equal("山田太郎", main.Cell(0, Col.DestinationName));
+                Assert.Equal("1000001", main.Cell(0, Col.DestinationZipCode));
+                Assert.Equal("東京都千代田区千代田1-1", main.Cell(0, Col.DestinationAddress));
+
+                // Job 3: the top page button signs in again from the site's top page.
+                main.Click("btn_Login_Click");
+                Assert.Equal("https://clickpost.jp/mypage/index", Source(main, "webViewMain"));
+            }
+        }
+    }
+}
