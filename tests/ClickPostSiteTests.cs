@@ -134,5 +134,40 @@ namespace Evnovex.Tests
                 Assert.Equal("https://clickpost.jp/mypage/index", Source(main, "webViewMain"));
             }
         }
+
+        [Fact]
+        public void AmazonSignInRegistersWithMultiLabelPrintingAndTheMaintenanceNoticeStopsWork()
+        {
+            Timer dialogs;
+            using (MainFormHarness main = StartAndSignIn("Amazon", "amazon-user", out dialogs))
+            using (dialogs)
+            {
+                Assert.Equal("https://clickpost.jp/mypage/index", Source(main, "webViewMain"));
+                Assert.Equal("amazon-user", main.Get("strUserID"));
+
+                AddNewRow(main, "鈴木一郎", "1050011");
+                AddNewRow(main, "高橋次郎", "5400002");
+                main.Control<RadioButton>("rdoBtn_MultiLabelPrint").Checked = true;
+                main.Click("btn_ClickPostNewShippingRegist_Click");
+
+                JArray shipments = Shipments();
+                Assert.Equal(new[] { "amazon", "amazon" }, shipments.Select(s => (string)s["account"]));
+                string label = "M" + string.Join("_", shipments.Select(s => (int)s["id"]).OrderByDescending(id => id));
+                PublicValue valOpt = (PublicValue)main.Get("val_opt");
+                Assert.True(File.Exists(Path.Combine(valOpt.strPrintFileSaveFolderMain.Replace('\\', '/'), label + ".pdf")));
+                Assert.True(File.Exists(Path.Combine(spool, "default", label + ".pdf")));
+                foreach (JToken shipment in shipments)
+                {
+                    DataGridViewRow row = main.Grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[(int)Col.DestinationName].Value == (string)shipment["name"]);
+                    Assert.Equal((string)shipment["tracking"], row.Cells[(int)Col.ShippingTrackingNumber].Value);
+                    Assert.Equal(label, row.Cells[(int)Col.ShippingTrackingNumberMultiPrint].Value);
+                }
+
+                // Job 2: signing in again while the site shows its maintenance notice stops work.
+                StartSite("--maintenance");
+                main.Click("toolStripBtn_Login_Click");
+                Assert.False(main.Control<ToolStrip>("toolStrip1").Enabled);
+            }
+        }
     }
 }

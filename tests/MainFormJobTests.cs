@@ -418,5 +418,34 @@ namespace Evnovex.Tests
             // The help file ships beside the program.
             Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(typeof(frm_Main).Assembly.Location), "Evnovex.chm")));
         }
+        [Fact]
+        public void RegistrationRunsInBatchesOfTwentyThatNeverPassTheLastRow()
+        {
+            using (MainFormHarness main = new MainFormHarness())
+            {
+                Func<bool, int, string> batch = (first, total) =>
+                {
+                    main.Call("SetNewShippingRow", first, total);
+                    return main.Get("newShippingStartRow") + ".." + main.Get("newShippingEndRow");
+                };
+                Assert.Equal("0..18", batch(true, 19));
+                Assert.Equal("0..19", batch(true, 20));
+                Assert.Equal("0..19", batch(true, 45));
+                Assert.Equal("20..39", batch(false, 45));
+                Assert.Equal("40..44", batch(false, 45));
+                Assert.Equal("0..19", batch(true, 39));
+                Assert.Equal("20..38", batch(false, 39));
+            }
+        }
+
+        [Fact]
+        public void InternalNumbersAreReadFromTheSitesLinksAndPadded()
+        {
+            using (MainFormHarness main = new MainFormHarness())
+            {
+                Assert.Equal("000000000123", main.Call("GetShippingInternalNumberFromUrl", "/packages/123/show_history"));
+                Assert.Equal("000000000007", main.Call("GetShippingInternalNumberFromUrl", "https://clickpost.jp/packages/7/show_history"));
+            }
+        }
     }
 }

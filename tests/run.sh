@@ -13,7 +13,7 @@ XVFB=""
 [ -z "$DISPLAY" ] && XVFB="xvfb-run -a"
 set +e
 # The runner runs beside the program's files (base database, help), as Evnovex.exe does.
-cp "$(dirname "$RUNNER")"/* tests/bin/Debug/
+cp "$(dirname "$RUNNER")"/xunit.* tests/bin/Debug/
 (cd tests/bin/Debug && $XVFB mono xunit.console.exe Evnovex.Tests.dll -noshadow "$@") | tee /tmp/evnovex-tests.log
 status=${PIPESTATUS[0]}
 pkill -f "xunit.console.exe.WebView2" || true
