@@ -169,5 +169,23 @@ namespace Evnovex.Tests
                 Assert.False(main.Control<ToolStrip>("toolStrip1").Enabled);
             }
         }
+
+        [Fact]
+        public void StartUpWithoutTheSiteEndsOnAUsableWindow()
+        {
+            site.Kill();
+            site.WaitForExit();
+            Timer dialogs;
+            using (MainFormHarness main = StartAndSignIn("Yahoo!JAPAN", "jiro@yahoo.co.jp", out dialogs))
+            using (dialogs)
+            {
+                Assert.True(main.Form.Visible);
+                Assert.Equal("jiro", main.Get("strUserID"));
+                Assert.True(main.Control<Button>("btn_RowAdd").Enabled);
+                main.Click("btn_RowAdd_Click");
+                Assert.Equal(1, main.Grid.RowCount);
+            }
+            StartSite("");
+        }
     }
 }

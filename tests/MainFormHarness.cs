@@ -46,6 +46,8 @@ namespace Evnovex.Tests
             System.Collections.Generic.HashSet<Form> answered = new System.Collections.Generic.HashSet<Form>();
             timer.Tick += (s, e) =>
             {
+                // A dialog shown again (the same instance) is answered again.
+                answered.RemoveWhere(f => !f.Visible);
                 foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
                 {
                     if (open != owner && !(open is frm_Main) && open.Visible && open.Modal && (which == null || which(open)) && answered.Add(open))

@@ -700,9 +700,10 @@ namespace Evnovex
         private bool CheckMainClickPostTopPage()
         {
             Boolean blnRet = false;
-            // This keeps re-reading the main page until a page title containing "マイページ" is found.
-            // Only then does it return.
-            while (true)
+            // This keeps re-reading the main page until a page title containing "マイページ" is found,
+            // for at most 60 seconds like the other page waits; callers read false as no My Page.
+            int nTickTime = System.Environment.TickCount + 60000;
+            while (nTickTime >= System.Environment.TickCount)
             {
                 string strSource = string.Empty;
                 strSource = GetWebViewMainDocumentAllOuterHTML();
