@@ -36,7 +36,7 @@ namespace Evnovex.Tests
 
         void StartSite(string options)
         {
-            if (site != null) { site.Kill(); site.WaitForExit(); }
+            if (site != null && !site.HasExited) { site.Kill(); site.WaitForExit(); }
             site = Process.Start(new ProcessStartInfo("python3", Path.Combine(Root, "stubs", "clickpost", "site.py") + " --port 18443 --card 1234 --data " + data + " " + options)
             { UseShellExecute = false, RedirectStandardOutput = true });
             site.StandardOutput.ReadLine();
@@ -44,7 +44,7 @@ namespace Evnovex.Tests
 
         public void Dispose()
         {
-            site.Kill();
+            if (!site.HasExited) site.Kill();
         }
 
         JArray Shipments() => (JArray)JObject.Parse(File.ReadAllText(data))["shipments"];
@@ -185,7 +185,6 @@ namespace Evnovex.Tests
                 main.Click("btn_RowAdd_Click");
                 Assert.Equal(1, main.Grid.RowCount);
             }
-            StartSite("");
         }
     }
 }
