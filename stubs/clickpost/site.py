@@ -47,6 +47,11 @@ def save(store):
         json.dump(store, f, ensure_ascii=False, indent=1)
 
 
+def expired(shipment):
+    """A label can be printed up to and including its expiry date."""
+    return datetime.strptime(shipment["expires"], "%Y/%m/%d") < datetime.now() - timedelta(days=1)
+
+
 def page(title, body):
     return ("<!DOCTYPE html><html><head><meta charset=\"utf-8\"><title>クリックポスト</title></head><body>"
             "<div class=\"header\"><a href=\"/mypage/index\">マイページ</a></div>"
@@ -185,9 +190,7 @@ class Handler(BaseHTTPRequestHandler):
         body = ("<form action=\"/packages/new\" method=\"get\"><input type=\"submit\" value=\"1件申込\"></form>"
                 "<form action=\"/labels/multiple_print\" method=\"get\"><input type=\"submit\" value=\"まとめ印字\"></form>"
                 "<table class=\"grid\">")
-        today = datetime.now()
         for s in rows[(number - 1) * PAGE_SIZE:number * PAGE_SIZE]:
-            expired = datetime.strptime(s["expires"], "%Y/%m/%d") < today - timedelta(days=1)
             body += ("<tr>"
                      "<td class=\"col_registered_date\">%s</td>"
                      "<td class=\"col_package_number\"><a target=\"_blank\" href=\"https://trackings.post.japanpost.jp/services/srv/search/direct?reqCodeNo1=%s\">%s</a></td>"
@@ -197,7 +200,7 @@ class Handler(BaseHTTPRequestHandler):
                      "<td class=\"col_tracking_status\">%s</td>"
                      "<td class=\"col_use_refrain\"><a href=\"/labels/%d/use_refrain\">詳細</a></td>"
                      "</tr>") % (s["registered"], s["tracking"], s["tracking"], s["id"], html.escape(s["name"]),
-                                 html.escape(s["title"]), LABEL_NOT_PRINT if expired else LABEL_PRINT,
+                                 html.escape(s["title"]), LABEL_NOT_PRINT if expired(s) else LABEL_PRINT,
                                  DELIVERED if s.get("delivered") else "引受前", s["id"])
         body += ("</table><div class=\"pager\"><a class=\"grid-page-end\" href=\"/mypage/index?page=%d&amp;total=45\">最後</a></div>" % last)
         self.send(page("マイページ", body))
@@ -271,10 +274,9 @@ class Handler(BaseHTTPRequestHandler):
                        % (s["tracking"], s["tracking"])))
 
     def multiple_print(self, account):
-        today = datetime.now()
         items = "".join("<p><input type=\"checkbox\" name=\"ids\" value=\"%d\">%s %s</p>" % (s["id"], s["tracking"], html.escape(s["name"]))
                         for s in sorted(self.shipments(account), key=lambda s: s["id"], reverse=True)
-                        if datetime.strptime(s["expires"], "%Y/%m/%d") >= today - timedelta(days=1))
+                        if not expired(s))
         self.send(page("まとめ印字", items +
                        "<input type=\"checkbox\" id=\"print_agree\">"
                        "<input type=\"button\" name=\"pdf\" value=\"PDF作成\" onclick=\"var ids = []; "
