@@ -271,7 +271,8 @@ namespace Evnovex.Tests
                 tl.SetInfoFile("Evnovex_Trial.sys");
                 tl.strProduct = "EVNOVEX";
                 main.Call("CheckLicense");
-                main.Set("nRestCount", tl.GetLastCount());
+                int restCount = tl.GetLastCount();
+                main.Set("nRestCount", restCount);
                 string title = null;
                 main.Answer(d =>
                 {
@@ -286,7 +287,8 @@ namespace Evnovex.Tests
                 Assert.Contains("ユーザー登録", title);
                 Assert.Equal(PublicValue.enumSerialFlg.Trial, main.Get("eSerialFlg"));
                 Assert.Equal("SERIAL-0001", tl.strSerialNo.Trim());
-                Assert.Equal(50, new Func<int>(() => { SolleDor.TrialLimit again = new SolleDor.TrialLimit(2374, 8319) { strProduct = tl.strProduct, strInfoFile = tl.strInfoFile }; again.LimitCheck(); return again.GetLastCount(); })());
+                // The trial file is the user's, shared with the other tests' registrations.
+                Assert.Equal(restCount, new Func<int>(() => { SolleDor.TrialLimit again = new SolleDor.TrialLimit(2374, 8319) { strProduct = tl.strProduct, strInfoFile = tl.strInfoFile }; again.LimitCheck(); return again.GetLastCount(); })());
                 Assert.Contains("試用版", main.Form.Text);
             }
         }
