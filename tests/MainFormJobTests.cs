@@ -52,6 +52,8 @@ namespace Evnovex.Tests
                 Assert.Equal("", Convert.ToString(main.Cell(0, Col.ShippingInternalNumber)));
 
                 // Context menu: the selected row is copied when nothing is checked.
+                main.Call("ControlEnable", true);
+                Assert.True(main.Control<Button>("btn_AllCheckOff").Enabled);
                 main.Click("btn_AllCheckOff_Click_1");
                 Assert.All(main.Grid.Rows.Cast<DataGridViewRow>(), r => Assert.False(Convert.ToBoolean(r.Cells[(int)Col.Check].Value)));
                 main.Grid.ClearSelection();

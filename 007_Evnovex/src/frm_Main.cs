@@ -597,6 +597,7 @@ namespace Evnovex
                     grpBox_Extraction.Enabled = nEnable;
                     grpBox_Search.Enabled = nEnable;
                     toolStripBtn_DataSave.Enabled = nEnable;
+                    btn_AllCheckOff.Enabled = nEnable;
                     EnableSelectRowAdd(nSelRowIndex, nEnable);
                 }
                 else
