@@ -5,7 +5,7 @@
 set -e
 ROOT="$(cd "$(dirname "$0")/.." && pwd)"
 NEED=""
-for p in mono-complete libsqlite3-0 xvfb xauth chromium python3-pyftpdlib xchm openssl; do
+for p in mono-complete libsqlite3-0 xvfb xauth chromium python3-pyftpdlib xchm openssl fonts-ipafont-gothic; do
     dpkg -s "$p" > /dev/null 2>&1 || NEED="$NEED $p"
 done
 if [ -n "$NEED" ]; then
