@@ -389,6 +389,7 @@ namespace SolleDor
                 FtpWebResponse response = (FtpWebResponse)request.GetResponse();
 
                 if(response.StatusDescription.Length > 0) blnRtn = true;
+                response.Close();
             }
             catch (Exception)
             {
