@@ -171,6 +171,10 @@ namespace SolleDor
             {
                 return -1;
             }
+            catch (UriFormatException)
+            {
+                return -1;
+            }
 
             // HTTP Protocol Response from Server
             try
@@ -184,9 +188,10 @@ namespace SolleDor
             }
 
             // Any status other than 200 returns -3 before the headers or body are read; wRsp is
-            // left open on this path.
+            // closed on this path.
             if (wRsp.StatusCode != HttpStatusCode.OK)
             {
+                wRsp.Close();
                 return -3;
             }
 
@@ -213,9 +218,9 @@ namespace SolleDor
                 if (strHeaderCmp.CompareTo(strTMatch) == 0)
                 {
                     // IndexOf must be greater than zero, so a header value that begins with
-                    // "euc-jp" is not flagged; it is compared case-sensitively, so "EUC-JP" in
-                    // upper case is missed too.
-                    if (strHeaderRes[i].IndexOf("euc-jp") > 0)
+                    // "euc-jp" is not flagged; the value is lower-cased first, so "EUC-JP" in
+                    // upper case is found too.
+                    if (strHeaderRes[i].ToLower().IndexOf("euc-jp") > 0)
                         nContentType_EUCJP = true;
                 }
 
@@ -266,6 +271,8 @@ namespace SolleDor
             }
             catch (IOException)
             {
+                sr.Close();
+                wRsp.Close();
                 return -6;
             }
 
