@@ -327,62 +327,71 @@ namespace SolleDor
                 btDataBlock5[i] = Convert.ToByte(x);
             }
 
-            // ユーザーＩＤの組み込み
-            // --------------------------------
-            i = nIndex_Login_UserID;
-			nSetbyte = 0;
-			int nLength = strUserID.Length;
-
-			btDataBlock1[i] = Convert.ToByte(nLength);
-			i++;
-
-			while (nSetbyte < nLength)
-			{
-				btDataBlock1[i] = Convert.ToByte(strUserID[nSetbyte]);
-				i = i + 2;
-				nSetbyte++;
-			}
-
-			// パスワードの組み込み
-			i = nIndex_Login_Password;
-			nSetbyte = 0;
-			int nPassword = strPassword.Length;
-			btDataBlock3[i] = Convert.ToByte(nPassword);
-			i++;
-
-			while (nSetbyte < nPassword)
-			{
-				btDataBlock3[i] = Convert.ToByte(strPassword[nSetbyte]);
-				i = i + 2;
-				nSetbyte++;
-			}
-
-            // 接続先Ｗｅｂサイトの組み込み
-            i = nIndex_Login_WebSite;
-            nSetbyte = 0;
-            int nWebSite = strWebSite.Length;
-            btDataBlock4[i] = Convert.ToByte(nWebSite);
-            i++;
-
-            while (nSetbyte < nWebSite)
+            // 1文字1バイトで記録するため、1バイトに収まらない文字やブロックに収まらない長さは記録しない
+            try
             {
-                btDataBlock4[i] = Convert.ToByte(strWebSite[nSetbyte]);
-                i = i + 2;
-                nSetbyte++;
+                // ユーザーＩＤの組み込み
+                // --------------------------------
+                i = nIndex_Login_UserID;
+				nSetbyte = 0;
+				int nLength = strUserID.Length;
+
+				btDataBlock1[i] = Convert.ToByte(nLength);
+				i++;
+
+				while (nSetbyte < nLength)
+				{
+					btDataBlock1[i] = Convert.ToByte(strUserID[nSetbyte]);
+					i = i + 2;
+					nSetbyte++;
+				}
+
+				// パスワードの組み込み
+				i = nIndex_Login_Password;
+				nSetbyte = 0;
+				int nPassword = strPassword.Length;
+				btDataBlock3[i] = Convert.ToByte(nPassword);
+				i++;
+
+				while (nSetbyte < nPassword)
+				{
+					btDataBlock3[i] = Convert.ToByte(strPassword[nSetbyte]);
+					i = i + 2;
+					nSetbyte++;
+				}
+
+                // 接続先Ｗｅｂサイトの組み込み
+                i = nIndex_Login_WebSite;
+                nSetbyte = 0;
+                int nWebSite = strWebSite.Length;
+                btDataBlock4[i] = Convert.ToByte(nWebSite);
+                i++;
+
+                while (nSetbyte < nWebSite)
+                {
+                    btDataBlock4[i] = Convert.ToByte(strWebSite[nSetbyte]);
+                    i = i + 2;
+                    nSetbyte++;
+                }
+
+                // ＩＤの組み込み
+                i = nIndex_Login_ID;
+                nSetbyte = 0;
+                int nID = strID.Length;
+                btDataBlock5[i] = Convert.ToByte(nID);
+                i++;
+
+                while (nSetbyte < nID)
+                {
+                    btDataBlock5[i] = Convert.ToByte(strID[nSetbyte]);
+                    i = i + 2;
+                    nSetbyte++;
+                }
             }
-
-            // ＩＤの組み込み
-            i = nIndex_Login_ID;
-            nSetbyte = 0;
-            int nID = strID.Length;
-            btDataBlock5[i] = Convert.ToByte(nID);
-            i++;
-
-            while (nSetbyte < nID)
+            catch (Exception e) when (e is OverflowException || e is IndexOutOfRangeException)
             {
-                btDataBlock5[i] = Convert.ToByte(strID[nSetbyte]);
-                i = i + 2;
-                nSetbyte++;
+                MessageBox.Show(e.Message);
+                return false;
             }
 
 			FileStream fs;
@@ -420,6 +429,7 @@ namespace SolleDor
 			}
 			catch (System.IO.IOException e)
 			{
+				fs.Close();
 				MessageBox.Show(e.Message);
 				return false;
 			}
@@ -487,6 +497,8 @@ namespace SolleDor
 			}
 			catch (System.IO.IOException e)
 			{
+				fs.Close();
+				File.SetAttributes(strInfoFile, FileAttributes.ReadOnly | FileAttributes.Hidden);
 				MessageBox.Show(e.Message);
 				return false;
 			}
