@@ -101,7 +101,15 @@ namespace SolleDor
             XmlSerializer xmlSerializer = new XmlSerializer(typeof(DownLoadFileVersion.TargetFile));
 
             //XMLをParseしてVersionInfoクラスに格納。
-            DownLoadFileVersion.TargetFile targetFile = (DownLoadFileVersion.TargetFile)xmlSerializer.Deserialize(fileStream);
+            DownLoadFileVersion.TargetFile targetFile;
+            try
+            {
+                targetFile = (DownLoadFileVersion.TargetFile)xmlSerializer.Deserialize(fileStream);
+            }
+            finally
+            {
+                fileStream.Close();
+            }
 
             foreach (DownLoadFileVersion.XmlElementFile xmlElementFile in targetFile.File)
             {
@@ -139,7 +147,15 @@ namespace SolleDor
             XmlSerializer xmlSerializer = new XmlSerializer(typeof(DownLoadFileVersion.TargetFile));
 
             //XMLをParseしてVersionInfoクラスに格納。
-            DownLoadFileVersion.TargetFile targetFile = (DownLoadFileVersion.TargetFile)xmlSerializer.Deserialize(fileStream);
+            DownLoadFileVersion.TargetFile targetFile;
+            try
+            {
+                targetFile = (DownLoadFileVersion.TargetFile)xmlSerializer.Deserialize(fileStream);
+            }
+            finally
+            {
+                fileStream.Close();
+            }
 
             foreach (DownLoadFileVersion.XmlElementFile xmlElementFile in targetFile.File)
             {
@@ -198,6 +214,16 @@ namespace SolleDor
                 }
 
                 
+            }
+
+            //DL元にないファイルもダウンロード対象とする
+            foreach (DownLoadFileVersion.VersionInfo destinationFileVersionInfo in this.DestinationVersionInfoList)
+            {
+                if (!this.SourceVersionInfoList.Exists(s => s.FileName == destinationFileVersionInfo.FileName && s.TargetFolder == destinationFileVersionInfo.TargetFolder))
+                {
+                    destinationFileVersionInfo.DownLoadFlg = true;
+                    bolExecDownLoad = true;
+                }
             }
 
             return bolExecDownLoad;
@@ -261,6 +287,7 @@ namespace SolleDor
         {
             frmFileDownLoader frmFileDownLoader = new frmFileDownLoader(strDownLoadFormTitle, this);
             frmFileDownLoader.ShowDialog();
+            frmFileDownLoader.Dispose();
         }
 
         /// <summary>

@@ -93,12 +93,12 @@ namespace SolleDor
                         for (int intRetry = 0; intRetry < 5; intRetry++)
                         {
                             //ダウンロード
-                            ftpAccess.FTPGetFile(strFTPURL, strSaveFilePath);
+                            bool bolDownLoaded = ftpAccess.FTPGetFile(strFTPURL, strSaveFilePath);
 
                             //これ大事
                             System.Windows.Forms.Application.DoEvents();
 
-                            if (System.IO.File.Exists(strSaveFilePath) == true)
+                            if (bolDownLoaded == true)
                             {
                                 //プログレスバーのインクリメント
                                 this.progressBar_FileDownLoadCount.Value++;
@@ -117,11 +117,18 @@ namespace SolleDor
             finally
             {
                 //Progressバーの終了
-                this.Lbl_DownLoadCount.Text = this.progressBar_FileDownLoadCount.Maximum + "/" + intFileCount.ToString();
+                this.Lbl_DownLoadCount.Text = this.progressBar_FileDownLoadCount.Value + "/" + intFileCount.ToString();
 
                 //これ大事
                 System.Threading.Thread.Sleep(100);
-                MessageBox.Show(this, "ダウンロードが完了しました。", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                if (this.progressBar_FileDownLoadCount.Value == intFileCount)
+                {
+                    MessageBox.Show(this, "ダウンロードが完了しました。", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+                else
+                {
+                    MessageBox.Show(this, "ダウンロードできなかったファイルがあります。", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
                 
                 //リソース解放
                 if (ftpAccess != null)
