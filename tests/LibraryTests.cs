@@ -29,6 +29,14 @@ namespace Evnovex.Tests
             Assert.True(reader.GetAuthData(1));
             Assert.Equal(new[] { "u2", "pw2", "Amazon", "id2" }, new[] { reader.strUserID, reader.strPassword, reader.strWebSite, reader.strID });
 
+            // A character that does not fit in one byte is refused with a message and nothing is written.
+            ad.strUserID = "山田";
+            using (MainFormHarness.AnswerDialogs(d => d.DialogResult = System.Windows.Forms.DialogResult.OK))
+            {
+                Assert.False(ad.AddAuthData(2));
+            }
+            Assert.Equal(2, ad.GetAuthDataCount());
+
             Assert.True(ad.DelAuthData());
             Assert.Equal(0, ad.GetAuthDataCount());
         }
@@ -114,8 +122,8 @@ namespace Evnovex.Tests
 
     public class WebAccessTests
     {
-        // Serves one page on loopback for each request until the listener stops.
-        static HttpListener Serve(out string url)
+        // Serves one page on loopback, in the charset given, for each request until the listener stops.
+        static HttpListener Serve(out string url, string charset = "utf-8", string text = "<HTML>\nLine Two\n</HTML>")
         {
             int port = 18000 + new Random().Next(1000);
             url = "http://127.0.0.1:" + port + "/page/";
@@ -129,8 +137,8 @@ namespace Evnovex.Tests
                     try
                     {
                         HttpListenerContext ctx = listener.GetContext();
-                        byte[] body = Encoding.UTF8.GetBytes("<HTML>\nLine Two\n</HTML>");
-                        ctx.Response.ContentType = "text/html; charset=utf-8";
+                        byte[] body = Encoding.GetEncoding(charset).GetBytes(text);
+                        ctx.Response.ContentType = "text/html; charset=" + charset;
                         ctx.Response.Headers.Add("Last-Modified", "Mon, 15 Jan 2024 10:30:00 GMT");
                         ctx.Response.OutputStream.Write(body, 0, body.Length);
                         ctx.Response.Close();
@@ -172,7 +180,18 @@ namespace Evnovex.Tests
                 Assert.False(euc);
                 Assert.Equal("mon, 15 jan 2024 10:30:00 gmt", lastModified);
                 Assert.Equal(Array.IndexOf(keys, "Last-Modified"), Array.IndexOf(values, "Mon, 15 Jan 2024 10:30:00 GMT"));
+                Assert.Equal(-1, wa.GetAllHTMLWithHeader("not a url", ref keys, ref values, ref html, ref euc, ref lastModified));
                 wa.Dispose();
+                listener.Stop();
+            }
+            using (HttpListener listener = Serve(out url, "EUC-JP", "<p>宛先</p>"))
+            {
+                string[] keys = null, values = null;
+                string html = "", lastModified = "";
+                bool euc = false;
+                Assert.Equal(1, new WebAccess().GetAllHTMLWithHeader(url, ref keys, ref values, ref html, ref euc, ref lastModified));
+                Assert.True(euc);
+                Assert.Equal("<p>宛先</p>", html);
                 listener.Stop();
             }
         }

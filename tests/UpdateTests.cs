@@ -88,5 +88,34 @@ namespace Evnovex.Tests
             Assert.False(File.Exists(zipData));
             Assert.Null(shown);
         }
+
+        [Fact]
+        public void FilesNewOnTheServerAreFetchedAndAFailedDownloadIsNotCounted()
+        {
+            string name = "test-" + Guid.NewGuid().ToString("N");
+            string folder = TestUtil.NewFolder();
+            Func<string[], string> list = files => "<?xml version=\"1.0\" encoding=\"utf-8\"?><TargetFile>"
+                + string.Concat(files.Select(f => "<File><FileName>" + f + "</FileName><FileVersion>1</FileVersion><TargetFolder>Data</TargetFolder></File>")) + "</TargetFile>";
+            // The local list knows one file; the server's adds one it serves and one it does not,
+            // of which an older copy is already here.
+            File.WriteAllText(Path.Combine(folder, "VersionInfo.xml"), list(new[] { "KEN_ALL.CSV" }));
+            Directory.CreateDirectory(Path.Combine(folder, "Data"));
+            File.WriteAllText(Path.Combine(folder, "Data", name + ".old"), "older copy");
+            FTPAccess ftp = new FTPAccess(2374, 8319);
+            ftp.FTPPutFile(Server + "/Version/" + name + ".xml", new MemoryStream(Encoding.UTF8.GetBytes(list(new[] { "KEN_ALL.CSV", name + ".txt", name + ".old" }))));
+            ftp.FTPPutFile(Server + "/" + name + ".txt", new MemoryStream(Encoding.UTF8.GetBytes("new file")));
+
+            string count = null;
+            using (MainFormHarness.AnswerDialogs(d =>
+            {
+                count = MainFormHarness.Find<Label>(Application.OpenForms.OfType<frmFileDownLoader>().First(), l => l.Name == "Lbl_DownLoadCount").Text;
+                d.DialogResult = DialogResult.OK;
+            }, null, IsMessageBox))
+            {
+                new FileDownLoader(Server, name + ".xml", Path.Combine(folder, "VersionInfo.xml"), Path.Combine(folder, "Dest.xml")) { strSpecialFolder = folder }.ExecuteVersionCheck();
+            }
+            Assert.Equal("new file", File.ReadAllText(Path.Combine(folder, "Data", name + ".txt")));
+            Assert.Equal("1/2", count);
+        }
     }
 }
