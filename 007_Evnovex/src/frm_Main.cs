@@ -150,9 +150,8 @@ namespace Evnovex
                     // The log file is opened in append mode, so each popup adds a block to the
                     // same file. The folder is not created here, so it must already exist.
                     var HTMLSrcfilewriter = new StreamWriter((val_opt.strOutputLogFolder + @"\sumire\evnovex\" + @"webViewAddNewWindow3Main_NewWindow3.txt"), true);
-                    // "hh" is the 12-hour clock with no AM/PM marker. 01:00 and 13:00 both log as
-                    // "01".
-                    HTMLSrcfilewriter.WriteLine("-----" + DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss") + "------------------------");
+                    // "HH" is the 24-hour clock, so 01:00 and 13:00 log as "01" and "13".
+                    HTMLSrcfilewriter.WriteLine("-----" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + "------------------------");
                     HTMLSrcfilewriter.WriteLine("e.Handled:" + Convert.ToString(e.Handled));
                     HTMLSrcfilewriter.Close();
                 }
@@ -756,9 +755,12 @@ namespace Evnovex
 
             // OpenSubKey returns null when the key is missing. The empty return then signals that
             // no settings have been saved before.
-            if (Registry.CurrentUser.OpenSubKey(strRegistryKey) != null)
+            using (RegistryKey regkey = Registry.CurrentUser.OpenSubKey(strRegistryKey))
             {
-                return strRegistryKey;
+                if (regkey != null)
+                {
+                    return strRegistryKey;
+                }
             }
             return "";
         }
