@@ -77,7 +77,42 @@ namespace Evnovex.Tests
                 Assert.Equal(new DateTime(2024, 1, 22), main.Cell(1, Col.LabelExpirationDate));
                 Assert.Equal(PublicValue.enumShippingStatus.Shipping, main.Grid.Rows[1].Cells[(int)Col.ShippingStatus].Tag);
                 Assert.Equal("note", main.Cell(1, Col.Note));
+
+                // A saved row's contents cell is read-only and stays so when the user leaves it.
+                DataGridViewCell article = main.Grid.Rows[1].Cells[(int)Col.ArticleProduct];
+                Assert.True(article.ReadOnly);
+                main.Grid.CurrentCell = article;
+                main.Call("dataGridView_ClickPostMyPageList_CellValidating", main.Grid, Activator.CreateInstance(typeof(DataGridViewCellValidatingEventArgs),
+                    System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, new object[] { article.ColumnIndex, 1, article.FormattedValue }, null));
+                Assert.True(article.ReadOnly);
             }
+        }
+
+        [Fact]
+        public void RowsReadWithoutTheIDFieldKeepTheirColumnsAndAllRowsAreDeletedAtOnce()
+        {
+            DataBasseAccess db = new DataBasseAccess();
+            db.SetDataBaseMDB(AccountDataBase());
+            db.ConnectDataBase();
+            db.OpenDataBase();
+            db.SetTableName("TABLE01");
+            db.nFeildUse_T05 = true;
+            db.GetDataAllSet();
+            foreach (string id in new[] { "000000000007", "000000000008" })
+            {
+                db.strValue_ID = id;
+                db.strValue_T05 = "name" + id;
+                Assert.Equal(1, db.DataBaseInsert());
+            }
+
+            Assert.Equal(2, db.GetDataAllSet());
+            db.SetDataField(db.m_dsProduct.Tables[0].Rows[0]);
+            Assert.StartsWith("name", db.strValue_T05);
+
+            db.Selling_DataBaseAllDeleteDataSet();
+            Assert.Equal(2, db.UpDateOleDbDataAdapter());
+            Assert.Equal(0, db.GetDataAllSet());
+            db.CloseDataBase();
         }
     }
 }

@@ -1702,14 +1702,13 @@ namespace Evnovex
 			// the order GetSelectField appends columns: ID, T, N, D, M, C, OLE. If a flag changes
 			// between the select and this call, every later column shifts by one.
 			int nRowCount = 0;
-			// GetSelectField always puts ID in column 0, but this reads it only when nFeildUse_ID
-			// is set. With the flag clear, column 0 is read into the first enabled text field
-			// instead.
+			// GetSelectField always puts ID in column 0, so column 0 is always passed over; it is
+			// read into strValue_ID only when nFeildUse_ID is set.
 			if (nFeildUse_ID)
 			{
 				strValue_ID = Convert.ToString(dtRow[nRowCount]);
-				nRowCount++;
 			}
+			nRowCount++;
 			//
 			//文字列型Data取込
 			//
@@ -2410,10 +2409,11 @@ namespace Evnovex
 
 			//一回指定レコードを引く
 			GetDataSet();
-			// When the insert does not report exactly one row, this returns before CloseDataBase,
-			// so the connection is left in its current state.
+			// When the insert does not report exactly one row, the connection is closed before
+			// returning, as on success.
 			if (DataBaseInsert() != 1)
 			{
+				CloseDataBase();
 				return -1;
 			}
 			//ACSの閉じ込み
@@ -2927,16 +2927,16 @@ namespace Evnovex
 			if (nFeildUse_C19) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_C19, OleDbType.Currency)).Value = decValue_C19; }
 			if (nFeildUse_C20) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_C20, OleDbType.Currency)).Value = decValue_C20; }
 			//パラメータの追加・入力VALUE　OLE
-			if (nFeildUse_OLE01) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_OLE01, OleDbType.Char)).Value = objValue_OLE01; }
-			if (nFeildUse_OLE02) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_OLE02, OleDbType.Char)).Value = objValue_OLE02; }
-			if (nFeildUse_OLE03) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_OLE03, OleDbType.Char)).Value = objValue_OLE03; }
-			if (nFeildUse_OLE04) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_OLE04, OleDbType.Char)).Value = objValue_OLE04; }
-			if (nFeildUse_OLE05) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_OLE05, OleDbType.Char)).Value = objValue_OLE05; }
-			if (nFeildUse_OLE06) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_OLE06, OleDbType.Char)).Value = objValue_OLE06; }
-			if (nFeildUse_OLE07) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_OLE07, OleDbType.Char)).Value = objValue_OLE07; }
-			if (nFeildUse_OLE08) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_OLE08, OleDbType.Char)).Value = objValue_OLE08; }
-			if (nFeildUse_OLE09) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_OLE09, OleDbType.Char)).Value = objValue_OLE09; }
-			if (nFeildUse_OLE10) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_OLE10, OleDbType.Char)).Value = objValue_OLE10; }
+			if (nFeildUse_OLE01) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_OLE01, OleDbType.Binary)).Value = objValue_OLE01; }
+			if (nFeildUse_OLE02) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_OLE02, OleDbType.Binary)).Value = objValue_OLE02; }
+			if (nFeildUse_OLE03) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_OLE03, OleDbType.Binary)).Value = objValue_OLE03; }
+			if (nFeildUse_OLE04) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_OLE04, OleDbType.Binary)).Value = objValue_OLE04; }
+			if (nFeildUse_OLE05) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_OLE05, OleDbType.Binary)).Value = objValue_OLE05; }
+			if (nFeildUse_OLE06) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_OLE06, OleDbType.Binary)).Value = objValue_OLE06; }
+			if (nFeildUse_OLE07) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_OLE07, OleDbType.Binary)).Value = objValue_OLE07; }
+			if (nFeildUse_OLE08) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_OLE08, OleDbType.Binary)).Value = objValue_OLE08; }
+			if (nFeildUse_OLE09) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_OLE09, OleDbType.Binary)).Value = objValue_OLE09; }
+			if (nFeildUse_OLE10) { m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_OLE10, OleDbType.Binary)).Value = objValue_OLE10; }
 			//パラメータの追加・入力VALUE　ID
 			m_adptProduct.InsertCommand.Parameters.Add(new OleDbParameter("@" + strField_ID, OleDbType.Char)).Value = strValue_ID;
 
@@ -3392,10 +3392,13 @@ namespace Evnovex
 
 			string strProductDelete;
 			//コマンド実行本体
-			strProductDelete = "DELETE FROM " + strDBTableName;
+			// The adapter runs the command once for each deleted row, so each run deletes that
+			// row by its own ID.
+			strProductDelete = "DELETE FROM " + strDBTableName + " WHERE " + strField_ID + "= @" + strField_ID;
 
 			//命令発行
 			m_adptProduct.DeleteCommand = new OleDbCommand(strProductDelete, m_Connection);
+			m_adptProduct.DeleteCommand.Parameters.Add(new OleDbParameter("@" + strField_ID, OleDbType.WChar, 0, strField_ID));
 
 			//テーブルの行をスキャンする
 			DataRowCollection drows = m_tblProduct.Rows;

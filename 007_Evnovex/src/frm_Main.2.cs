@@ -460,7 +460,8 @@ namespace Evnovex
             strArticleProduct = string.Empty;
             if (e.ColumnIndex == nColumnIndex)
             {
-                if (dataGridView_ClickPostMyPageList.Columns[nColumnIndex] is DataGridViewComboBoxColumn)
+                // A read-only cell (a registered row) takes no typed text and stays read-only.
+                if (dataGridView_ClickPostMyPageList.Columns[nColumnIndex] is DataGridViewComboBoxColumn && !dataGridView_ClickPostMyPageList.Rows[nRowIndex].Cells[nColumnIndex].ReadOnly)
                 {
                     // The text typed into the editable combo box is added to the cell's Items
                     // before the edit ends; a combo box cell value that is not in Items makes the

@@ -42,11 +42,18 @@ namespace System.Data.OleDb
         public string ParameterName;
         public OleDbType OleDbType;
         public object Value { get; set; }
+        // With a source column the adapter takes the value from each row it writes.
+        public string SourceColumn;
 
         public OleDbParameter(string name, OleDbType type)
         {
             ParameterName = name;
             OleDbType = type;
+        }
+
+        public OleDbParameter(string name, OleDbType type, int size, string sourceColumn) : this(name, type)
+        {
+            SourceColumn = sourceColumn;
         }
     }
 
@@ -71,12 +78,14 @@ namespace System.Data.OleDb
             Connection = connection;
         }
 
-        internal SqliteCommand ToSqlite()
+        internal SqliteCommand ToSqlite(DataRow row = null)
         {
             SqliteCommand command = new SqliteCommand(CommandText, Connection.Sqlite);
             foreach (OleDbParameter parameter in Parameters)
             {
-                command.Parameters.AddWithValue(parameter.ParameterName, parameter.Value ?? DBNull.Value);
+                object value = parameter.SourceColumn == null ? parameter.Value
+                    : row[parameter.SourceColumn, row.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current];
+                command.Parameters.AddWithValue(parameter.ParameterName, value ?? DBNull.Value);
             }
             return command;
         }
@@ -104,7 +113,8 @@ namespace System.Data.OleDb
         }
 
         // Each added, changed or deleted row runs its command once, with the command's own
-        // parameter values.
+        // parameter values or the row's for a parameter with a source column. As in ADO.NET, a
+        // change or delete that touches no record is a concurrency violation.
         public int Update(DataSet dataSet, string tableName)
         {
             int count = 0;
@@ -115,9 +125,11 @@ namespace System.Data.OleDb
                     : row.RowState == DataRowState.Modified ? UpdateCommand
                     : row.RowState == DataRowState.Deleted ? DeleteCommand : null;
                 if (command == null) continue;
-                using (SqliteCommand sqlite = command.ToSqlite())
+                using (SqliteCommand sqlite = command.ToSqlite(row))
                 {
-                    count += sqlite.ExecuteNonQuery();
+                    int affected = sqlite.ExecuteNonQuery();
+                    if (affected == 0 && command != InsertCommand) throw new DBConcurrencyException("Concurrency violation: the command affected 0 of the expected 1 records.");
+                    count += affected;
                 }
             }
             table.AcceptChanges();
