@@ -97,9 +97,13 @@ namespace Evnovex.Tests
                 // Job 5: register two checked rows, pay with the wallet's card, print one label each, save.
                 AddNewRow(main, "山田太郎", "1000001");
                 AddNewRow(main, "佐藤花子", "1500001");
-                main.Control<TextBox>("text_WalletCreditCardUnder4").Text = "1234";
                 main.Control<TextBox>("text_Password").Text = "123";
                 main.Control<RadioButton>("rdoBtn_OneLabelPrint").Checked = true;
+                // A card the wallet does not hold: no other card is chosen, nothing is paid.
+                main.Control<TextBox>("text_WalletCreditCardUnder4").Text = "9999";
+                main.Click("btn_ClickPostNewShippingRegist_Click");
+                Assert.False(File.Exists(data));
+                main.Control<TextBox>("text_WalletCreditCardUnder4").Text = "1234";
                 main.Click("btn_ClickPostNewShippingRegist_Click");
 
                 JArray shipments = Shipments();
@@ -185,6 +189,28 @@ namespace Evnovex.Tests
                 main.Click("btn_RowAdd_Click");
                 Assert.Equal(1, main.Grid.RowCount);
             }
+        }
+
+        [Fact]
+        public void AStartUpErrorIsShownToTheUser()
+        {
+            // A saved first-row choice outside the list stops start-up.
+            const string option = @"SOFTWARE\TORBETIX\Evnovex\Option";
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(option)) key.SetValue("CsvFileImport_FirstRow", "5");
+            int shown = 0;
+            try
+            {
+                using (MainFormHarness.AnswerDialogs(d => { if (d.Text == "はつかん") shown++; d.DialogResult = DialogResult.OK; }, null, d => d.GetType().Name.Contains("MessageBox"), true))
+                using (MainFormHarness main = new MainFormHarness(true))
+                {
+                    Assert.True(main.Form.Visible);
+                }
+            }
+            finally
+            {
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(option)) key.DeleteValue("CsvFileImport_FirstRow");
+            }
+            Assert.Equal(1, shown);
         }
     }
 }

@@ -204,6 +204,7 @@ namespace Evnovex.Tests
             {
                 AddSavedRow(main, "000000000007", "山田太郎", PublicValue.enumShippingStatus.Shipping);
                 main.Grid.Rows[0].Cells[(int)Col.DestinationAddress].Value = "東京都\r千代田区";
+                main.Grid.Rows[0].Cells[(int)Col.Note].Value = "割れ物,天地無用";
                 string file = Path.Combine(TestUtil.NewFolder(), "export.csv");
                 SaveFileDialog dialog = main.Control<SaveFileDialog>("saveFileDialog_CsvFile");
                 dialog.InitialDirectory = Path.GetDirectoryName(file);
@@ -219,6 +220,8 @@ namespace Evnovex.Tests
                 Assert.Contains("000000000007", lines[1]);
                 Assert.Contains("東京都<br>千代田区", lines[1]);
                 Assert.Contains("山田太郎", lines[1]);
+                // A value holding a comma is quoted, so it stays one column.
+                Assert.EndsWith(",\"割れ物,天地無用\"", lines[1]);
             }
         }
 

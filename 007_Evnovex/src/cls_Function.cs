@@ -10,5 +10,11 @@ namespace Evnovex
         {
             return strSrc.Replace("\r\n", "<br>").Replace("\r", "<br>").Replace("\n", "<br>");
         }
+
+        // カンマや引用符を含む値は引用符で囲む（CSVの列を保つ）
+        public string QuoteCsvField(string strSrc)
+        {
+            return strSrc.IndexOfAny(new[] { ',', '"' }) < 0 ? strSrc : "\"" + strSrc.Replace("\"", "\"\"") + "\"";
+        }
     }
 }

@@ -66,31 +66,32 @@ namespace Evnovex
                 return false;
             }
 
-            TextFieldParser tfpZipDataFile = new TextFieldParser(strZipDataFileName, Encoding.GetEncoding("Shift_JIS"))
+            using (TextFieldParser tfpZipDataFile = new TextFieldParser(strZipDataFileName, Encoding.GetEncoding("Shift_JIS"))
             {
                 TextFieldType = FieldType.Delimited
-            };
-
-            // 郵便番号データファイルデリミタ
-            tfpZipDataFile.SetDelimiters(",");
-
-            while (!tfpZipDataFile.EndOfData)
+            })
             {
-                string[] strFields = tfpZipDataFile.ReadFields();
+                // 郵便番号データファイルデリミタ
+                tfpZipDataFile.SetDelimiters(",");
 
-                stZipData stZip;
-                // Convert.ToInt32 drops leading zeros, so "0600000" is stored as key 600000.
-                stZip.nZip5 = Convert.ToInt32(strFields[Convert.ToInt32(enumImportColumn.Zip5)]);
-                stZip.nZip7 = Convert.ToInt32(strFields[Convert.ToInt32(enumImportColumn.Zip7)]);
-                stZip.strPrefucture = strFields[Convert.ToInt32(enumImportColumn.Prefucture)];
-                stZip.strCity = strFields[Convert.ToInt32(enumImportColumn.City)];
-                stZip.strTonw = strFields[Convert.ToInt32(enumImportColumn.Tonw)];
-
-                // When several rows share one seven-digit code, only the first row is kept,
-                // because later duplicates are skipped.
-                if (!ZipDataList.ContainsKey(stZip.nZip7))
+                while (!tfpZipDataFile.EndOfData)
                 {
-                    ZipDataList.Add(stZip.nZip7, stZip);
+                    string[] strFields = tfpZipDataFile.ReadFields();
+
+                    stZipData stZip;
+                    // Convert.ToInt32 drops leading zeros, so "0600000" is stored as key 600000.
+                    stZip.nZip5 = Convert.ToInt32(strFields[Convert.ToInt32(enumImportColumn.Zip5)]);
+                    stZip.nZip7 = Convert.ToInt32(strFields[Convert.ToInt32(enumImportColumn.Zip7)]);
+                    stZip.strPrefucture = strFields[Convert.ToInt32(enumImportColumn.Prefucture)];
+                    stZip.strCity = strFields[Convert.ToInt32(enumImportColumn.City)];
+                    stZip.strTonw = strFields[Convert.ToInt32(enumImportColumn.Tonw)];
+
+                    // When several rows share one seven-digit code, only the first row is kept,
+                    // because later duplicates are skipped.
+                    if (!ZipDataList.ContainsKey(stZip.nZip7))
+                    {
+                        ZipDataList.Add(stZip.nZip7, stZip);
+                    }
                 }
             }
 

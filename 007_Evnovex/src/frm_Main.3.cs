@@ -546,14 +546,15 @@ namespace Evnovex
                 webViewMain.Focus();
                 Application.DoEvents();
 
-                // Waits without a timeout until the browser is back on the top page. If it never
-                // arrives, the UI thread keeps pumping messages here forever.
+                // Waits without a timeout until the browser is back on the top page or the user
+                // stops it.
                 while (true)
                 { 
                     if (ReturnClickPostTopPage(false) == true)
                     {
                         break;
                     }
+                    if (nStop) return bRtn;
                     Application.DoEvents();
                 }
 
@@ -567,6 +568,7 @@ namespace Evnovex
                     {
                         break;
                     }
+                    if (nStop) return bRtn;
                     Application.DoEvents();
                 }
 
@@ -604,7 +606,7 @@ namespace Evnovex
                     SetTrackingNumber(i, nShippingInternalNumberMaster, strAddressLabelShippingTrackingNumber);
 
                     //まとめラベル印刷したものがあるなら（新規発送のものなら印刷しない）、ここで内容を更新
-                    if (sc.ConvertToDecimal(val_opt.stInfoClickPostShippingList[i].ShippingTrackingNumberMultiPrint).ToString().Length > 0)
+                    if (sc.ConvertToString(val_opt.stInfoClickPostShippingList[i].ShippingTrackingNumberMultiPrint).Length > 0)
                     {
                         bool bFindActionFlg = false;
                         int ii = 0;

@@ -474,17 +474,19 @@ namespace Evnovex
                     if (rdoBtn_MultiLabelPrint.Checked == true)
                     {
                         Application.DoEvents();
-                        // These loops have no timeout or stop check, so the UI stays busy until
-                        // the top page is reached and its main content is detected.
+                        // These loops have no timeout, so the UI stays busy until the top page is
+                        // reached and its main content is detected, or the user stops it.
                         while (true)
                         {
                             if (ReturnClickPostTopPage(false)) break;
+                            if (nStop) break;
                             Application.DoEvents();
                         }
                         Application.DoEvents();
                         while (true)
                         {
                             if (CheckMainClickPostTopPage()) break;
+                            if (nStop) break;
                             Application.DoEvents();
                         }
                         Application.DoEvents();
@@ -806,8 +808,8 @@ namespace Evnovex
             sbJavaScript.AppendLine("{");
             sbJavaScript.AppendLine("    var src = document.images[i].getAttribute(\"src\")");
             // indexOf greater than 0 skips a src that starts with the text; an image with no src
-            // attribute makes getAttribute return null and the script throws.
-            sbJavaScript.AppendLine("    if(src.indexOf('login-amazon')>0)");
+            // attribute is passed over.
+            sbJavaScript.AppendLine("    if(src && src.indexOf('login-amazon')>0)");
             sbJavaScript.AppendLine("    {");
             sbJavaScript.AppendLine("        document.images[i].click();");
             sbJavaScript.AppendLine("        break;");

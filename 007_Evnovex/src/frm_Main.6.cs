@@ -149,8 +149,7 @@ namespace Evnovex
             sb.AppendLine("    }");
             sb.AppendLine("};");
 
-            // The script is resent until the page reaches /packages/new. There is no exit for a
-            // stop request or a timeout, so the loop runs until the page changes.
+            // The script is resent until the page reaches /packages/new or the user stops it.
             while (true)
             {
                 Task<string> nRes = null;
@@ -196,6 +195,12 @@ namespace Evnovex
                 if (CheckNextLocationOnWebViewMain("https://clickpost.jp/packages/new") == true)
                 {
                     break;
+                }
+
+                if (nStop == true)
+                {
+                    strStopMessage = "クリックポスト新規発送ページへ移動の中止";
+                    return false;
                 }
             }
 
@@ -690,9 +695,9 @@ namespace Evnovex
         //Top画面であればtrueで返す
         private bool CheckLoginClickPost()
         {
-            // The result defaults to true, so the method returns false only when an exception
-            // occurs. Being on the login page only triggers the HTML dump.
-            bool rtBool = true;
+            // The result defaults to false, so the method returns true only on the top page. Being
+            // on the login page also triggers the HTML dump.
+            bool rtBool = false;
 
             try
             {
@@ -789,13 +794,14 @@ namespace Evnovex
                         string strWork = "";
                         // The loop walks each <label> element in turn. tagCash keeps the for
                         // attribute of the last label read, which is the matching card when the
-                        // loop breaks early.
+                        // loop breaks; when no label matches, the method returns NotSet.
                         while (true)
                         {
                             strWork = sc.StringIndexOf(strHTML, "<label", "</label>", ref nRead1, ref nRead2, false, false);
+                            // No label matched the given card: nothing is chosen and nothing paid.
                             if (strWork.Length <= 0)
                             {
-                                break;
+                                return rtInt;
                             }
 
                             int nRead3 = 0;
@@ -1239,8 +1245,10 @@ namespace Evnovex
                         // marker. The first file in sort order that contains it is taken as the
                         // label PDF.
                         StreamReader sr = new StreamReader(strFullName, System.Text.Encoding.GetEncoding(932));
+                        string strText = sr.ReadToEnd();
+                        sr.Close();
 
-                        if (sr.ReadToEnd().IndexOf("%PDF") >= 0)
+                        if (strText.IndexOf("%PDF") >= 0)
                         {
                             FileInfo fiPDFFile = new FileInfo(strFullName);
 

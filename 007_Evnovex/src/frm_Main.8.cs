@@ -579,10 +579,11 @@ namespace Evnovex
                 // exception.
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
-                // An exception stops the loop. Rows already written stay written, and the caller
-                // gets false.
+                // An exception stops the loop. Rows already written stay written, the reason is
+                // shown, and the caller gets false.
+                MessageBox.Show(this, ex.Message, Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             finally
@@ -830,7 +831,7 @@ namespace Evnovex
             Task ExecuteScriptRes;
             string strSrcDoc = "";
             // Keeps moving through list pages until the page source contains the link. An empty
-            // source ends the search with -1.
+            // source or a stop request ends the search with -1.
             do
             {
                 i++;
@@ -839,7 +840,7 @@ namespace Evnovex
                 strSrcDoc = string.Empty;
 
                 strSrcDoc = GetWebViewSubDocumentAllOuterHTML();
-                if (strSrcDoc.Length < 1)
+                if (strSrcDoc.Length < 1 || nStop)
                 {
                     return nResult;
                 }

@@ -130,17 +130,17 @@ namespace Evnovex
             // The label URL is cleared before navigating. A stale URL from an earlier popup must
             // not be printed if this popup is not a label page.
             PrintLabelURL = string.Empty;
+            // The URL is stored before navigating, so the sub view's navigation completion that
+            // fires during the wait below prints this popup's label.
+            if (e.Uri.Length > 0 && e.Uri.IndexOf(@"https://clickpost.jp/labels/label/") >= 0)
+            {
+                PrintLabelURL = e.Uri;
+            }
             // The sub view's completed flag is reset before navigation. ProcessWait and the log
             // check below then refer to this navigation only.
             val_opt.webViewSubDownLoadFlg = false;
             webViewSub.CoreWebView2.Navigate(e.Uri);
             ProcessWait();
-            // The URL is stored only after ProcessWait returns. Sub view navigation completion
-            // that fires during the wait sees PrintLabelURL still empty for this popup.
-            if (e.Uri.Length > 0 && e.Uri.IndexOf(@"https://clickpost.jp/labels/label/") >= 0)
-            {
-                PrintLabelURL = e.Uri;
-            }
 
             // HTMLソースファイル出力
             if (val_opt.webViewSubDownLoadFlg)
@@ -382,7 +382,7 @@ namespace Evnovex
                 }
 
                 // A saved index outside 0 to 1 makes SelectedIndex throw. The catch below then
-                // skips the rest of startup.
+                // shows the error and skips the rest of startup.
                 toolStripCmbBox_FirstRowField.SelectedIndex = sc.ConvertToInt32(val_opt.Option.CsvFileImport_FirstRowField);
                 toolStripCmbBox_DestinationHonorific.SelectedIndex = sc.ConvertToInt32(val_opt.Option.DestinationHonorific);
 
@@ -443,8 +443,9 @@ namespace Evnovex
                 frmLogin.ShowDialog();
                 ChangeLoginID();
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(this, ex.Message, Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

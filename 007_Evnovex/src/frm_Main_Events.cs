@@ -451,8 +451,9 @@ namespace Evnovex
                     line = new StringBuilder();
                     //[ラベル行]の1カラム目以降を作成
                     line.Append(dataGridView_ClickPostMyPageList.Rows[RowCount].Cells[sc.ConvertToInt32(enumClickPostMyPageList.Check)].Value);                //チェック
-                    // Values are joined with bare commas and no quoting; only the contents,
-                    // address and name columns have their line breaks replaced.
+                    // Values are joined with commas; only the contents, address and name columns
+                    // have their line breaks replaced, and they and the note are quoted when they
+                    // hold a comma or a quote.
                     line.Append(",");
                     line.Append(dataGridView_ClickPostMyPageList.Rows[RowCount].Cells[sc.ConvertToInt32(enumClickPostMyPageList.ShippingInternalNumber)].Value);  //内部番号
                     line.Append(",");
@@ -465,7 +466,7 @@ namespace Evnovex
                     // Line breaks in free text are replaced so that one grid row stays one CSV
                     // line.
                     sReplaceValue = Function.ReplaceEnterChar(sValue);
-                    line.Append(sReplaceValue);//Sjis以外のエンターをHTMLの改行コードに置換(CSVサポートサイト様は暫定的な対応です。もしSjis以外の環境で弊社システムを使用されるなら問題かもしれません)
+                    line.Append(Function.QuoteCsvField(sReplaceValue));//Sjis以外のエンターをHTMLの改行コードに置換(CSVサポートサイト様は暫定的な対応です。もしSjis以外の環境で弊社システムを使用されるなら問題かもしれません)
                     line.Append(",");
 
                     line.Append(dataGridView_ClickPostMyPageList.Rows[RowCount].Cells[sc.ConvertToInt32(enumClickPostMyPageList.DestinationZipCode)].Value);       //宛先情報入力-郵便番号
@@ -473,12 +474,12 @@ namespace Evnovex
 
                     sValue = sc.ConvertToString(dataGridView_ClickPostMyPageList.Rows[RowCount].Cells[sc.ConvertToInt32(enumClickPostMyPageList.DestinationAddress)].Value);         //宛先情報入力-住所
                     sReplaceValue = Function.ReplaceEnterChar(sValue);
-                    line.Append(sReplaceValue);
+                    line.Append(Function.QuoteCsvField(sReplaceValue));
                     line.Append(",");
 
                     sValue = sc.ConvertToString(dataGridView_ClickPostMyPageList.Rows[RowCount].Cells[sc.ConvertToInt32(enumClickPostMyPageList.DestinationName)].Value);    //宛先情報入力-お届け先氏名
                     sReplaceValue = Function.ReplaceEnterChar(sValue);
-                    line.Append(sReplaceValue);
+                    line.Append(Function.QuoteCsvField(sReplaceValue));
                     line.Append(",");
 
                     // The honorific, label, fare, expiry, status, carrier and note values are
@@ -495,7 +496,7 @@ namespace Evnovex
                     line.Append(",");
                     line.Append(dataGridView_ClickPostMyPageList.Rows[RowCount].Cells[sc.ConvertToInt32(enumClickPostMyPageList.ShippingCompany)].Value);         //配達業者
                     line.Append(",");
-                    line.Append(dataGridView_ClickPostMyPageList.Rows[RowCount].Cells[sc.ConvertToInt32(enumClickPostMyPageList.Note)].Value);                    //備考
+                    line.Append(Function.QuoteCsvField(sc.ConvertToString(dataGridView_ClickPostMyPageList.Rows[RowCount].Cells[sc.ConvertToInt32(enumClickPostMyPageList.Note)].Value)));                    //備考
 
                     // StringBuilder is written through its ToString, giving one CSV line per grid
                     // row.
@@ -509,10 +510,11 @@ namespace Evnovex
                     toolStripStatusLabelCount.Text = Count.ToString() + " / " + toolStripProgressBar1.Maximum.ToString("0件");
                 }
             }
-            catch   //おそらくCSVファイルの書き込み時に問題がある時(起動中のアプリが占有している時など)
+            catch (Exception ex)   //おそらくCSVファイルの書き込み時に問題がある時(起動中のアプリが占有している時など)
             {
-                // Write errors end the export silently, with no message; the finally block still
-                // closes the writer and resets the UI.
+                // Write errors end the export with their message; the finally block still closes
+                // the writer and resets the UI.
+                MessageBox.Show(this, ex.Message, Properties.Resources.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             finally
@@ -800,7 +802,7 @@ namespace Evnovex
             int nCurrentProgressBar = 0;
 
             // プログレスバー初期化
-            ToolStripProgressBarInitial(nEndPage);
+            ToolStripProgressBarInitial(nEndPage - nStartPage + 1);
             // Both bounds are inclusive; when nStartPage is above nEndPage, no page is fetched.
             for (int Page = nStartPage; Page <= nEndPage; Page++)
             {
