@@ -25,11 +25,11 @@ namespace SolleDor
         public int  nUseIDIndex = -1;
 
 		// バイト列のデータブロック
-		private byte[] btDataBlock1 = new byte[256];
-		private byte[] btDataBlock2 = new byte[512];
-		private byte[] btDataBlock3 = new byte[256];
-		private byte[] btDataBlock4 = new byte[512];
-		private byte[] btDataBlock5 = new byte[256];
+		private byte[] btUserIDBlock = new byte[256];
+		private byte[] btHeaderBlock = new byte[512];
+		private byte[] btPasswordBlock = new byte[256];
+		private byte[] btWebSiteBlock = new byte[512];
+		private byte[] btIDBlock = new byte[256];
 
 		// ブロックサイズ
 		private int nBlockSize = 1792;
@@ -180,21 +180,21 @@ namespace SolleDor
 			int nSetbyte = 0;
 
 			// バイト列に入る最大の長さ
-			int nMaxLength1 = btDataBlock1.GetLength(0);
-			int nMaxLength2 = btDataBlock2.GetLength(0);
+			int nMaxLength1 = btUserIDBlock.GetLength(0);
+			int nMaxLength2 = btHeaderBlock.GetLength(0);
 
 			// バイト列の生成＆初期化
 			Random rndValue = new Random();
 			for (i = 0; i < nMaxLength2; i++)
 			{
-				btDataBlock2[i] = Convert.ToByte(rndValue.Next(0, 255));
-				btDataBlock4[i] = Convert.ToByte(rndValue.Next(0, 255));
+				btHeaderBlock[i] = Convert.ToByte(rndValue.Next(0, 255));
+				btWebSiteBlock[i] = Convert.ToByte(rndValue.Next(0, 255));
 
 				if (i < nMaxLength1)
 				{
-					btDataBlock1[i] = Convert.ToByte(rndValue.Next(0, 255));
-					btDataBlock3[i] = Convert.ToByte(rndValue.Next(0, 255));
-					btDataBlock5[i] = Convert.ToByte(rndValue.Next(0, 255));
+					btUserIDBlock[i] = Convert.ToByte(rndValue.Next(0, 255));
+					btPasswordBlock[i] = Convert.ToByte(rndValue.Next(0, 255));
+					btIDBlock[i] = Convert.ToByte(rndValue.Next(0, 255));
 
 				}
 			}
@@ -206,125 +206,125 @@ namespace SolleDor
 			int nDataID = strID.Length;
 
 			//
-			btDataBlock2[0] = Convert.ToByte(nByte1);
+			btHeaderBlock[0] = Convert.ToByte(nByte1);
 
-			btDataBlock2[128] = Convert.ToByte(nDataPassword);
-			btDataBlock2[256] = Convert.ToByte(nDataPassword);
+			btHeaderBlock[128] = Convert.ToByte(nDataPassword);
+			btHeaderBlock[256] = Convert.ToByte(nDataPassword);
 
-			btDataBlock2[384] = Convert.ToByte(6);
+			btHeaderBlock[384] = Convert.ToByte(6);
 
-			btDataBlock2[92] = Convert.ToByte(nDataPassword);
-			btDataBlock2[113] = Convert.ToByte(nDataUserID);
-            btDataBlock2[328] = Convert.ToByte(nDataID);
-            btDataBlock2[425] = Convert.ToByte(nDataPassword);
-            btDataBlock2[500] = Convert.ToByte(nDataUserID);
+			btHeaderBlock[92] = Convert.ToByte(nDataPassword);
+			btHeaderBlock[113] = Convert.ToByte(nDataUserID);
+            btHeaderBlock[328] = Convert.ToByte(nDataID);
+            btHeaderBlock[425] = Convert.ToByte(nDataPassword);
+            btHeaderBlock[500] = Convert.ToByte(nDataUserID);
 
 			// ユーザ ID
-			btDataBlock1[0] = Convert.ToByte(nDataUserID);
+			btUserIDBlock[0] = Convert.ToByte(nDataUserID);
 			for (i = nByte1; i <= nDataUserID + nByte1; ++i)
 			{
-				int x = nDataUserID;
-				bool fd = true;
+				int x;
+				bool fUnique;
 				while (true)
 				{
-					fd = true;
+					fUnique = true;
 					x = rndValue.Next(nDataUserID, 255);
 					int j;
 					for (j = nByte1; j < i; ++j)
 					{
-						if (x == Convert.ToInt32(btDataBlock1[j]))
+						if (x == btUserIDBlock[j])
 						{
-							fd = false;
+							fUnique = false;
 							break;
 						}
 					}
-					if (fd == true)
+					if (fUnique == true)
 					{
 						break;
 					}
 				}
-				btDataBlock1[i] = Convert.ToByte(x);
+				btUserIDBlock[i] = Convert.ToByte(x);
 			}
 
 			// パスワード
-			btDataBlock3[0] = Convert.ToByte(nDataPassword);
+			btPasswordBlock[0] = Convert.ToByte(nDataPassword);
 			for (i = nByte1; i <= nDataPassword + nByte1; ++i)
 			{
-				int x = nDataPassword;
-				bool fd = true;
+				int x;
+				bool fUnique;
 				while (true)
 				{
-					fd = true;
+					fUnique = true;
 					x = rndValue.Next(nDataPassword, 255);
 					int j;
 					for (j = nByte1; j < i; ++j)
 					{
-						if (x == Convert.ToInt32(btDataBlock3[j]))
+						if (x == btPasswordBlock[j])
 						{
-							fd = false;
+							fUnique = false;
 							break;
 						}
 					}
-					if (fd == true)
+					if (fUnique == true)
 					{
 						break;
 					}
 				}
-				btDataBlock3[i] = Convert.ToByte(x);
+				btPasswordBlock[i] = Convert.ToByte(x);
 			}
 
             // 接続先Ｗｅｂサイト
-            btDataBlock4[0] = Convert.ToByte(nDataWebSite);
+            btWebSiteBlock[0] = Convert.ToByte(nDataWebSite);
             for (i = nByte1; i <= nDataWebSite + nByte1; ++i)
             {
-                int x = nDataPassword;
-                bool fd = true;
+                int x;
+                bool fUnique;
                 while (true)
                 {
-                    fd = true;
+                    fUnique = true;
                     x = rndValue.Next(nDataWebSite, 255);
                     int j;
                     for (j = nByte1; j < i; ++j)
                     {
-                        if (x == Convert.ToInt32(btDataBlock4[j]))
+                        if (x == btWebSiteBlock[j])
                         {
-                            fd = false;
+                            fUnique = false;
                             break;
                         }
                     }
-                    if (fd == true)
+                    if (fUnique == true)
                     {
                         break;
                     }
                 }
-                btDataBlock4[i] = Convert.ToByte(x);
+                btWebSiteBlock[i] = Convert.ToByte(x);
             }
 
             // ＩＤ
-            btDataBlock5[0] = Convert.ToByte(nDataID);
+            btIDBlock[0] = Convert.ToByte(nDataID);
             for (i = nByte1; i <= nDataID + nByte1; ++i)
             {
-                int x = nDataID;
-                bool fd = true;
+                int x;
+                bool fUnique;
                 while (true)
                 {
-                    fd = true;
+                    fUnique = true;
                     x = rndValue.Next(nDataID, 255);
                     int j;
                     for (j = nByte1; j < i; ++j)
                     {
-                        if (x == Convert.ToInt32(btDataBlock5[j]))
+                        if (x == btIDBlock[j])
                         {
-                            fd = false;
+                            fUnique = false;
                             break;
                         }
                     }
-                    if (fd == true)
+                    if (fUnique == true)
                     {
                         break;
                     }
                 }
-                btDataBlock5[i] = Convert.ToByte(x);
+                btIDBlock[i] = Convert.ToByte(x);
             }
 
             // 1文字1バイトで記録するため、1バイトに収まらない文字やブロックに収まらない長さは記録しない
@@ -336,12 +336,12 @@ namespace SolleDor
 				nSetbyte = 0;
 				int nLength = strUserID.Length;
 
-				btDataBlock1[i] = Convert.ToByte(nLength);
+				btUserIDBlock[i] = Convert.ToByte(nLength);
 				i++;
 
 				while (nSetbyte < nLength)
 				{
-					btDataBlock1[i] = Convert.ToByte(strUserID[nSetbyte]);
+					btUserIDBlock[i] = Convert.ToByte(strUserID[nSetbyte]);
 					i = i + 2;
 					nSetbyte++;
 				}
@@ -350,12 +350,12 @@ namespace SolleDor
 				i = nIndex_Login_Password;
 				nSetbyte = 0;
 				int nPassword = strPassword.Length;
-				btDataBlock3[i] = Convert.ToByte(nPassword);
+				btPasswordBlock[i] = Convert.ToByte(nPassword);
 				i++;
 
 				while (nSetbyte < nPassword)
 				{
-					btDataBlock3[i] = Convert.ToByte(strPassword[nSetbyte]);
+					btPasswordBlock[i] = Convert.ToByte(strPassword[nSetbyte]);
 					i = i + 2;
 					nSetbyte++;
 				}
@@ -364,12 +364,12 @@ namespace SolleDor
                 i = nIndex_Login_WebSite;
                 nSetbyte = 0;
                 int nWebSite = strWebSite.Length;
-                btDataBlock4[i] = Convert.ToByte(nWebSite);
+                btWebSiteBlock[i] = Convert.ToByte(nWebSite);
                 i++;
 
                 while (nSetbyte < nWebSite)
                 {
-                    btDataBlock4[i] = Convert.ToByte(strWebSite[nSetbyte]);
+                    btWebSiteBlock[i] = Convert.ToByte(strWebSite[nSetbyte]);
                     i = i + 2;
                     nSetbyte++;
                 }
@@ -378,12 +378,12 @@ namespace SolleDor
                 i = nIndex_Login_ID;
                 nSetbyte = 0;
                 int nID = strID.Length;
-                btDataBlock5[i] = Convert.ToByte(nID);
+                btIDBlock[i] = Convert.ToByte(nID);
                 i++;
 
                 while (nSetbyte < nID)
                 {
-                    btDataBlock5[i] = Convert.ToByte(strID[nSetbyte]);
+                    btIDBlock[i] = Convert.ToByte(strID[nSetbyte]);
                     i = i + 2;
                     nSetbyte++;
                 }
@@ -416,11 +416,11 @@ namespace SolleDor
 			{
 				binWriter.Seek(nBlockSize * nIndex, SeekOrigin.Begin); //1792にnIndexを掛けて、現在のファイルのポジションを求め、その位置から書き込む
 
-				binWriter.Write(btDataBlock2);
-				binWriter.Write(btDataBlock3);
-				binWriter.Write(btDataBlock1);
-				binWriter.Write(btDataBlock4);
-				binWriter.Write(btDataBlock5);
+				binWriter.Write(btHeaderBlock);
+				binWriter.Write(btPasswordBlock);
+				binWriter.Write(btUserIDBlock);
+				binWriter.Write(btWebSiteBlock);
+				binWriter.Write(btIDBlock);
 
 				// ファイルのアクセス制限用の属性を付加
                 File.SetAttributes(strInfoFile, FileAttributes.ReadOnly | FileAttributes.Hidden);
@@ -450,15 +450,15 @@ namespace SolleDor
 			int i;
 
 			// ブロックデータリスト
-			byte[] btDataBlock1 = new byte[256];
-			byte[] btDataBlock2 = new byte[512];
-			byte[] btDataBlock3 = new byte[256];
-			byte[] btDataBlock4 = new byte[512];
-			byte[] btDataBlock5 = new byte[256];
+			byte[] btUserIDBlock = new byte[256];
+			byte[] btHeaderBlock = new byte[512];
+			byte[] btPasswordBlock = new byte[256];
+			byte[] btWebSiteBlock = new byte[512];
+			byte[] btIDBlock = new byte[256];
 
 			// バイト列に入る最大の長さ
-			int nMaxLength1 = btDataBlock1.GetLength(0);
-			int nMaxLength2 = btDataBlock2.GetLength(0);
+			int nMaxLength1 = btUserIDBlock.GetLength(0);
+			int nMaxLength2 = btHeaderBlock.GetLength(0);
 
 			// 認証データファイルへのアクセス♪
 			FileStream fs;
@@ -483,11 +483,11 @@ namespace SolleDor
 			{
                 binReader.ReadBytes(nBlockSize * nIndex);   //とりあえずnIndex個数分のデータを読み込む
 
-				binReader.Read(btDataBlock2, 0, nMaxLength2);
-				binReader.Read(btDataBlock3, 0, nMaxLength1);
-				binReader.Read(btDataBlock1, 0, nMaxLength1);
-				binReader.Read(btDataBlock4, 0, nMaxLength2);
-                binReader.Read(btDataBlock5, 0, nMaxLength1);
+				binReader.Read(btHeaderBlock, 0, nMaxLength2);
+				binReader.Read(btPasswordBlock, 0, nMaxLength1);
+				binReader.Read(btUserIDBlock, 0, nMaxLength1);
+				binReader.Read(btWebSiteBlock, 0, nMaxLength2);
+                binReader.Read(btIDBlock, 0, nMaxLength1);
 
 				// ファイルのアクセス制限用の属性を付加
                 File.SetAttributes(strInfoFile, FileAttributes.ReadOnly | FileAttributes.Hidden);
@@ -512,12 +512,12 @@ namespace SolleDor
                 strUserID = "";
 
                 i = nIndex_Login_UserID;
-                int nLoginIDDatalength = Convert.ToInt32(btDataBlock1[i]);
+                int nLoginIDDatalength = btUserIDBlock[i];
 
                 i++;
                 while (nGetbyte < nLoginIDDatalength)
                 {
-                    strUserID = strUserID + Convert.ToChar(btDataBlock1[i]);
+                    strUserID = strUserID + Convert.ToChar(btUserIDBlock[i]);
                     i = i + 2;
                     nGetbyte++;
                 }
@@ -530,12 +530,12 @@ namespace SolleDor
 
                 i = nIndex_Login_Password;
 
-                int nLoginPasswordDatalength = Convert.ToInt32(btDataBlock3[i]);
+                int nLoginPasswordDatalength = btPasswordBlock[i];
 
                 i++;
                 while (nGetbyte < nLoginPasswordDatalength)
                 {
-                    strPassword = strPassword + Convert.ToChar(btDataBlock3[i]);
+                    strPassword = strPassword + Convert.ToChar(btPasswordBlock[i]);
                     i = i + 2;
                     nGetbyte++;
                 }
@@ -548,12 +548,12 @@ namespace SolleDor
 
                 i = nIndex_Login_WebSite;
 
-                int nLoginWebSiteDatalength = Convert.ToInt32(btDataBlock4[i]);
+                int nLoginWebSiteDatalength = btWebSiteBlock[i];
 
                 i++;
                 while (nGetbyte < nLoginWebSiteDatalength)
                 {
-                    strWebSite = strWebSite + Convert.ToChar(btDataBlock4[i]);
+                    strWebSite = strWebSite + Convert.ToChar(btWebSiteBlock[i]);
                     i = i + 2;
                     nGetbyte++;
                 }
@@ -571,12 +571,12 @@ namespace SolleDor
 
                 i = nIndex_Login_ID;
 
-                int nLoginIDDatalength2 = Convert.ToInt32(btDataBlock5[i]);
+                int nIDDatalength = btIDBlock[i];
 
                 i++;
-                while (nGetbyte < nLoginIDDatalength2)
+                while (nGetbyte < nIDDatalength)
                 {
-                    strID = strID + Convert.ToChar(btDataBlock5[i]);
+                    strID = strID + Convert.ToChar(btIDBlock[i]);
                     i = i + 2;
                     nGetbyte++;
                 }
