@@ -122,12 +122,6 @@ namespace SolleDor
 
                 this.DestinationVersionInfoList.Add(downLoadFileVersionInfo);
             }
-
-            //リソースを開放
-            xmlSerializer = null;
-            fileStream.Close();
-            fileStream.Dispose();
-            fileStream = null;
         }
 
         /// <summary>
@@ -159,18 +153,12 @@ namespace SolleDor
 
             foreach (DownLoadFileVersion.XmlElementFile xmlElementFile in targetFile.File)
             {
-                DownLoadFileVersion.VersionInfo VersionInfo = new DownLoadFileVersion.VersionInfo();
-                VersionInfo.FileName = xmlElementFile.FileName;
-                VersionInfo.FileVersion = xmlElementFile.FileVersion;
-                VersionInfo.TargetFolder = xmlElementFile.TargetFolder;
-                SourceVersionInfoList.Add(VersionInfo);
+                DownLoadFileVersion.VersionInfo sourceFileVersionInfo = new DownLoadFileVersion.VersionInfo();
+                sourceFileVersionInfo.FileName = xmlElementFile.FileName;
+                sourceFileVersionInfo.FileVersion = xmlElementFile.FileVersion;
+                sourceFileVersionInfo.TargetFolder = xmlElementFile.TargetFolder;
+                SourceVersionInfoList.Add(sourceFileVersionInfo);
             }
-
-            //リソースを開放
-            xmlSerializer = null;
-            fileStream.Close();
-            fileStream.Dispose();
-            fileStream = null;
         }
 
         /// <summary>
@@ -195,7 +183,6 @@ namespace SolleDor
             foreach (DownLoadFileVersion.VersionInfo sourceFileVersionInfo in this.SourceVersionInfoList)
             {
                 //ファイルループ DL先 ファイル
-                int intIndex = 0;
                 foreach (DownLoadFileVersion.VersionInfo destinationFileVersionInfo in this.DestinationVersionInfoList)
                 {
                     //同じファイル名があってファイルバージョンが異なる場合ダウンロード対象とする
@@ -205,12 +192,10 @@ namespace SolleDor
                         if (destinationFileVersionInfo.FileVersion != sourceFileVersionInfo.FileVersion)
                         {
                             destinationFileVersionInfo.DownLoadFlg = true;
-                            this.DestinationVersionInfoList[intIndex] = destinationFileVersionInfo;
                             bolExecDownLoad = true;
                             break;
                         }
                     }
-                    intIndex++;
                 }
 
                 
