@@ -1,9 +1,6 @@
 using System;
-
-
 using System.Net;
 using System.IO;
-
 using System.Windows.Forms;
 
 namespace SolleDor
@@ -15,19 +12,19 @@ namespace SolleDor
     {
         private int nData1 = 0;
         private int nData2 = 0;
-        private string strA = "";
-        private string strU = "";
+        private string strPassword = "";
+        private string strUser = "";
 
         public FTPAccess(int nData1, int nData2)
         {
             this.nData1 = nData1;
             this.nData2 = nData2;
 
-            strA = "";
-            strA += "YOUR_FTP_PASSWORD";
+            strPassword = "";
+            strPassword += "YOUR_FTP_PASSWORD";
 
-            strU = "";
-            strU += "ftpuser.example";
+            strUser = "";
+            strUser += "ftpuser.example";
 
         }
 
@@ -52,7 +49,7 @@ namespace SolleDor
                 // FtpWebRequestの作成
                 request = (FtpWebRequest)WebRequest.Create(strFTPFileName);
                 // 認証情報を設定
-                request.Credentials = new NetworkCredential(strU, strA);
+                request.Credentials = new NetworkCredential(strUser, strPassword);
                 // ファイルを削除する命令
                 request.Method = System.Net.WebRequestMethods.Ftp.DeleteFile;
 
@@ -92,7 +89,7 @@ namespace SolleDor
                 // FtpWebRequestの作成
                 request = (FtpWebRequest)WebRequest.Create(strFTPFileName);
                 // 認証情報を設定
-                request.Credentials = new NetworkCredential(strU, strA);
+                request.Credentials = new NetworkCredential(strUser, strPassword);
                 //メソッドに日付を取得を指定
                 request.Method = System.Net.WebRequestMethods.Ftp.GetDateTimestamp;
 
@@ -125,7 +122,7 @@ namespace SolleDor
             if(nData1 != 2374 && nData2 != 8319) return; //********** ADD 2014/09/09
 
             WebRequest Req = WebRequest.Create(strFTPFileName);
-            Req.Credentials = new System.Net.NetworkCredential(strU, strA); 
+            Req.Credentials = new System.Net.NetworkCredential(strUser, strPassword); 
             Req.Method = System.Net.WebRequestMethods.Ftp.UploadFile;
             //アップロードするファイルを開く
             using (System.IO.Stream reqStrm = Req.GetRequestStream())
@@ -171,7 +168,7 @@ namespace SolleDor
                 // FtpWebRequestの作成
                 request = (FtpWebRequest)WebRequest.Create(strFTPFileName);
                 // 認証情報を設定
-                request.Credentials = new NetworkCredential(strU, strA);
+                request.Credentials = new NetworkCredential(strUser, strPassword);
                 request.Method = System.Net.WebRequestMethods.Ftp.UploadFile;
 
                 //通信終了後に接続を終了する
@@ -231,7 +228,7 @@ namespace SolleDor
                 // FtpWebRequestの作成
                 request = (FtpWebRequest)WebRequest.Create(strFTPFileName);
                 // 認証情報を設定
-                request.Credentials = new NetworkCredential(strU,strA);
+                request.Credentials = new NetworkCredential(strUser,strPassword);
                 request.Method = System.Net.WebRequestMethods.Ftp.UploadFile;
 
                 //通信終了後に接続を終了する("STOR"の後に実行しても意味が無い)
@@ -278,7 +275,7 @@ namespace SolleDor
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create(strFTPFileName);
 
                 // ログインユーザー名とパスワードを設定
-                request.Credentials = new NetworkCredential(strU, strA);
+                request.Credentials = new NetworkCredential(strUser, strPassword);
 
                 //メソッドにDownloadFileを指定
                 request.Method = "RETR";
@@ -329,7 +326,7 @@ namespace SolleDor
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create(strFTPFileName);
 
                 // ログインユーザー名とパスワードを設定
-                request.Credentials = new NetworkCredential(strU, strA);
+                request.Credentials = new NetworkCredential(strUser, strPassword);
 
                 //メソッドにDownloadFileを指定
                 request.Method = "RETR";
@@ -378,7 +375,7 @@ namespace SolleDor
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create(strFTPFileName);
 
                 // ログインユーザー名とパスワードを設定
-                request.Credentials = new NetworkCredential(strU, strA);
+                request.Credentials = new NetworkCredential(strUser, strPassword);
 
                 //メソッドに日付を取得を指定
                 request.Method = System.Net.WebRequestMethods.Ftp.GetDateTimestamp;
@@ -410,7 +407,7 @@ namespace SolleDor
                 // FtpWebRequestの作成
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create(strFTPAddress);
                 // 認証情報を設定
-                request.Credentials = new NetworkCredential(strU, strA);
+                request.Credentials = new NetworkCredential(strUser, strPassword);
                 // ディレクトリ内のファイル名を取得する命令
                 request.Method = System.Net.WebRequestMethods.Ftp.ListDirectory;
                 //通信終了後に接続を終了する
@@ -429,7 +426,7 @@ namespace SolleDor
                         //***************************************************
                         //データが無規定な場合は処理停止
                         //***************************************************
-                        if ((line ?? "").Length < 1)
+                        if (line.Length < 1)
                             {
                             break;
                             }
