@@ -217,7 +217,6 @@ namespace Evnovex.Tests
             Assert.Equal(DateTime.MinValue, sc.ConvertToDateTime((DateTime?)null));
             Assert.Equal("1234", sc.ConvertNumericZenkakuToHankaku("１２34"));
             Assert.Equal("NAME", sc.DeleteTag("<a href=\"/packages/1/show_history\">NAME</a>"));
-            Assert.Equal(new DateTime(2024, 1, 15, 10, 30, 0, DateTimeKind.Utc), sc.FromGMTToDateTime("mon, 15 jan 2024 10:30:00 gmt").ToUniversalTime());
         }
 
         [Fact]

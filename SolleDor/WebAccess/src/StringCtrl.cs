@@ -84,14 +84,6 @@ namespace SolleDor
             return Regex.Replace(strSrc, "<[^>]*>", "");
         }
 
-        // HTTPのGMT日付（Last-Modified）を日付に変換
-        public DateTime FromGMTToDateTime(string strGMT)
-        {
-            DateTime dt;
-            if (DateTime.TryParse(strGMT, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal, out dt)) return dt.ToLocalTime();
-            return DateTime.MinValue;
-        }
-
         // nPos以降のstrStartとstrEndの間の文字列を返す（見つからなければ""）。
         // nPosEndはstrEndの位置、nPosはstrEndの次の位置になる。
         public string StringIndexOf(string strSrc, string strStart, string strEnd, ref int nPos, ref int nPosEnd)

@@ -15,8 +15,6 @@ namespace SolleDor
         Stream st = null;
         StreamReader sr = null;
 
-        StringCtrl sc = new StringCtrl();
-
         public WebAccess()
         {
             wc = new WebClient();
@@ -201,21 +199,21 @@ namespace SolleDor
             int nMax = wRsp.Headers.Count;
             strHeaderRes = new string[nMax];
 
-            string strTMatch = "Content-Type".ToLower();
+            string strContentType = "Content-Type".ToLower();
             nContentType_EUCJP = false;
 
-            string strLast_M_D_T = "Last-Modified".ToLower();
+            string strLastModified = "Last-Modified".ToLower();
             strLastModifiedDateTime = "";
 
             for (int i = 0; i < nMax; i++)
             {
                 // Values are taken by index, so strHeaderRes[i] pairs with the key in
                 // strHeader[i].
-                strHeaderRes[i] = wRsp.Headers.Get(i).ToString();
-                string strHeaderCmp = strHeader[i].ToString().ToLower();
+                strHeaderRes[i] = wRsp.Headers.Get(i);
+                string strHeaderCmp = strHeader[i].ToLower();
 
                 // Content-Type Encode Check
-                if (strHeaderCmp.CompareTo(strTMatch) == 0)
+                if (strHeaderCmp.CompareTo(strContentType) == 0)
                 {
                     // IndexOf must be greater than zero, so a header value that begins with
                     // "euc-jp" is not flagged; the value is lower-cased first, so "EUC-JP" in
@@ -225,16 +223,12 @@ namespace SolleDor
                 }
 
                 // Last-Modified
-                if (strHeaderCmp.CompareTo(strLast_M_D_T) == 0)
+                if (strHeaderCmp.CompareTo(strLastModified) == 0)
                 {
                     if (strHeaderRes[i].Length > 0)
                     {
-                        // The stored date is the lower-cased header text, not the DateTime parsed
-                        // below.
+                        // The stored date is the lower-cased header text.
                         strLastModifiedDateTime = wRsp.Headers.Get(i).ToLower();
-
-                        // Date Translation
-                        DateTime dt = sc.FromGMTToDateTime(strLastModifiedDateTime);
                     }
                 }
             }
