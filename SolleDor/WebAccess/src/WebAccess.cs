@@ -2,7 +2,6 @@ namespace SolleDor
 {
     using System.IO;
     using System.Net;
-    using System.Text;
     using System;
     using System.Threading;
 
