@@ -1,11 +1,8 @@
 /**
- * @file Login.cs
+ * @file clsLogin.cs
  * @brief ログイン処理の共通定義
  */
-using System;
 using System.Windows.Forms;
-using Microsoft.Win32;
-using System.Net.Sockets;
 
 namespace Login
 {
@@ -54,7 +51,7 @@ namespace Login
         public string strURL_AmazonTop = "https://www.amazon.co.jp/";
 
         /*! ログインステータス */
-        public int nLogintStatus = -1;
+        public int nLoginStatus = -1;
 
         /*! 現在ログインしているウエブサイト */
         public string strWebSite = "";
@@ -93,14 +90,14 @@ namespace Login
             AuthorityData = new SolleDor.AuthData(2374, 8319);
 
             // ログインUIのデータビューグリッドビューを初期化
-            dataGridView_Login = InitializeDdataGridViewLogin();
+            dataGridView_Login = InitializeDataGridViewLogin();
         }
 
         /**
          * @brief ログインUIのデータビューグリッドビューを初期化するメソッドです。
          * @returns DataGridView 初期化したデータグリッドビュー。
          */
-        public DataGridView InitializeDdataGridViewLogin()
+        public DataGridView InitializeDataGridViewLogin()
         {
             DataGridView dgv = new DataGridView();
             dgv.Rows.Clear();
@@ -244,26 +241,20 @@ namespace Login
          */
         public int GetAllAuthDataFromFile()
         {
-            int nCounter = 0;
             int nAllIDCount = 0;
             int nCount = 0;
             int nNextIDIndex = 0; // 次の使用IDのnCount
-
-            int nDataCount = 0;
 
             nAllIDCount = (int)(AuthorityData.GetAuthDataCount());
             dataGridView_Login.Rows.Clear();
 
             if (nAllIDCount >= 1)
             {
-                nCount = 0;
-                // Setting RowCount creates every row at once. Each row is then filled by index, so
-                // nCount always equals nCounter here.
+                // Setting RowCount creates every row at once. Each row is then filled by index.
                 dataGridView_Login.RowCount = nAllIDCount;
-                for (nCounter = 0; nCounter < nAllIDCount; nCounter++)
+                for (nCount = 0; nCount < nAllIDCount; nCount++)
                 {
-                    nDataCount = nCounter;
-                    AuthorityData.GetAuthData(nDataCount);
+                    AuthorityData.GetAuthData(nCount);
 
                     dataGridView_Login.Rows[nCount].Cells[0].Value = AuthorityData.strWebSite;
                     dataGridView_Login.Rows[nCount].Cells[1].Value = AuthorityData.strID;
@@ -278,8 +269,6 @@ namespace Login
                     {
                         dataGridView_Login.Rows[nCount].Cells[4].Tag = "1";
                     }
-                    
-                    nCount++;
                 }
             }
 
@@ -296,9 +285,7 @@ namespace Login
         {
             int nAllIDCount = 0;
             int nCount = 0;
-            int nCounter = 0;
             string strTMP;
-            int nCmp = 0;
             int nOneRows = 0;
 
             nOneRows = dataGridView_Login.RowCount;
@@ -529,7 +516,7 @@ namespace Login
         /**
          * @brief ログイン状態の枚挙型です。
          */
-        public enum enumLogintStatus
+        public enum enumLoginStatus
         {
 
             /*! 失敗 */
