@@ -35,7 +35,7 @@ export MONO_HELP_VIEWER=xchm
 # The WebView2 stand-in's browser: Debian's chromium.
 export WEBVIEW2_BROWSER_EXECUTABLE_FOLDER=/usr/bin
 
-cd "$ROOT/007_Evnovex/bin/Debug"
+cd "$ROOT/Evnovex/bin/Debug"
 if [ -z "$DISPLAY" ]; then
     xvfb-run -a -s "-screen 0 1600x1000x24" mono Evnovex.exe
 else
