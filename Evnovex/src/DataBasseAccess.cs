@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Data;
 using SolleDor;
-
 using System.Data.OleDb;
 
 namespace Evnovex

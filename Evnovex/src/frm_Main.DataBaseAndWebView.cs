@@ -1,16 +1,11 @@
 using System;
 using System.ComponentModel;
 using System.Data;
-using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.IO;
-using System.Drawing.Printing;
 using System.Threading;
-using Microsoft.Web.WebView2.WinForms;
-using Microsoft.Web.WebView2.Core;
-
 using SolleDor;
 
 namespace Evnovex

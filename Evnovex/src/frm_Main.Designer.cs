@@ -1,16 +1,4 @@
-using System;
-using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
-using System.Net.Sockets;
 using System.Windows.Forms;
-using Microsoft.Win32;
-using Newtonsoft.Json;
-using Microsoft.Web.WebView2.Core;
-using Microsoft.Web.WebView2.WinForms;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement.Window;
-using static Evnovex.frm_Main;
-using Image = System.Drawing.Image;
 
 namespace Evnovex
 {

@@ -1,9 +1,7 @@
 using Evnovex.Properties;
-using Microsoft.Win32;
 using System;
 using System.ComponentModel;
 using System.IO;
-using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using SolleDor;
 

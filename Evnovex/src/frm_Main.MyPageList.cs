@@ -1,18 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
 using System.IO;
-using SolleDor;
 using static Evnovex.PublicValue;
 using System.Threading.Tasks;
-using Microsoft.Web.WebView2.Core;
-using System.Net.Sockets;
-using System.Net.NetworkInformation;
 using Evnovex.Properties;
-using Newtonsoft.Json.Linq;
-using Newtonsoft.Json;
 
 namespace Evnovex
 {

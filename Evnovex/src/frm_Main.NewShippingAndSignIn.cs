@@ -1,14 +1,8 @@
 using System;
-using System.Drawing;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.IO;
-using Microsoft.Win32;
-using Newtonsoft.Json.Linq;
-
-
-using SolleDor;
 
 namespace Evnovex
 {

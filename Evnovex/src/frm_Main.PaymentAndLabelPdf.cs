@@ -1,15 +1,10 @@
 using System;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Text;
 using System.Windows.Forms;
-using System.Diagnostics;
 using System.IO;
 using Newtonsoft.Json;
-
-using Microsoft.Web.WebView2.WinForms;
 
 namespace Evnovex
 {

@@ -5,10 +5,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 
-using Newtonsoft.Json;
-using System.Drawing.Drawing2D;
-using System.Drawing.Imaging;
-
 namespace Evnovex
 {
 	/// <summary>

@@ -1,35 +1,6 @@
 using System;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
-
-using Microsoft.Web.WebView2.WinForms;
-
-
-using Evnovex.Properties;
-
-
-
-
-
-
-
-
-
-using SolleDor;
-
-
-
-
-using Login;
-using Microsoft.Web.WebView2.Core;
-
-
-
-using SplashScreen;
-using System.Security.Policy;
-
-
 
 namespace Evnovex
 {

@@ -1,17 +1,13 @@
 using System;
 using System.IO;
-using System.Data;
-using System.Data.OleDb;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.Win32;
 using SplashScreen;
 using SolleDor;
 using Microsoft.Web.WebView2.Core;
-using Login;
 
 namespace Evnovex
 {

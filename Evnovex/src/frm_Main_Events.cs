@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Data.OleDb;
 using System.Threading;
 using System.Windows.Forms;
 using System.Text;
