@@ -92,7 +92,7 @@ namespace Evnovex.Tests
                 Assert.Equal("hanako", main.Get("strUserID"));
                 Assert.Equal(1, main.Control<ComboBox>("cmbBox_GetClickPostTopShippingListPageCount").Items.Count);
                 PublicValue valOpt = (PublicValue)main.Get("val_opt");
-                Assert.True(File.Exists(Path.Combine(valOpt.strDataBeseFolder.Replace('\\', '/'), "DataBase_Evnovex_hanako.mdb")));
+                Assert.True(File.Exists(Path.Combine(valOpt.strDataBaseFolder.Replace('\\', '/'), "DataBase_Evnovex_hanako.mdb")));
 
                 // Job 5: register two checked rows, pay with the wallet's card, print one label each, save.
                 AddNewRow(main, "山田太郎", "1000001");

@@ -359,7 +359,7 @@ namespace Evnovex.Tests
 
                 main.Grid.Rows[1].Cells[(int)Col.DestinationName].Value = "山田一郎";
                 main.Set("nDataSavedFlg", false);
-                main.Set("DataBeseFileExistFlg", true);
+                main.Set("DataBaseFileExistFlg", true);
                 int asked = 0;
                 main.Answer(d => { asked++; d.DialogResult = DialogResult.Yes; main.Answer(d2 => d2.DialogResult = DialogResult.OK); });
                 FormClosingEventArgs closing = new FormClosingEventArgs(CloseReason.UserClosing, false);

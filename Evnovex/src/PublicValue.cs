@@ -136,7 +136,7 @@ namespace Evnovex
 
         // フォルダ（%LOCALAPPDATA%\sumire\evnovex）
         public string strOutputLogFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-        public string strDataBeseFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\sumire\evnovex\DataBase";
+        public string strDataBaseFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\sumire\evnovex\DataBase";
         public string strPrintFileSaveFolderBase = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\sumire\evnovex\PrintFile";
         public string strPrintFileSaveFolderMain = "";
         public string ClickpostPrintLabelFullName = "";

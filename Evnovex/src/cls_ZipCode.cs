@@ -19,20 +19,20 @@ namespace Evnovex
         {
             /// <summary>
             /// Member order gives each CSV column index, so Zip5 reads column 1, Zip7 column 2 and
-            /// Prefucture column 6; reordering shifts every field read.
+            /// Prefecture column 6; reordering shifts every field read.
             /// </summary>
             Code,
 
             Zip5,
             Zip7,
 
-            Prefucture_Kana,
+            Prefecture_Kana,
             City_Kana,
-            Tonw_Kana,
+            Town_Kana,
 
-            Prefucture,
+            Prefecture,
             City,
-            Tonw,
+            Town,
 
             Data1,
             Data2,
@@ -50,9 +50,9 @@ namespace Evnovex
         {
             public int nZip5;
             public int nZip7;
-            public string strPrefucture;
+            public string strPrefecture;
             public string strCity;
-            public string strTonw;
+            public string strTown;
         }
 
         /// <summary>指定した郵便番号データファイルを取り込む</summary>
@@ -81,9 +81,9 @@ namespace Evnovex
                     // Convert.ToInt32 drops leading zeros, so "0600000" is stored as key 600000.
                     stZip.nZip5 = Convert.ToInt32(strFields[Convert.ToInt32(enumImportColumn.Zip5)]);
                     stZip.nZip7 = Convert.ToInt32(strFields[Convert.ToInt32(enumImportColumn.Zip7)]);
-                    stZip.strPrefucture = strFields[Convert.ToInt32(enumImportColumn.Prefucture)];
+                    stZip.strPrefecture = strFields[Convert.ToInt32(enumImportColumn.Prefecture)];
                     stZip.strCity = strFields[Convert.ToInt32(enumImportColumn.City)];
-                    stZip.strTonw = strFields[Convert.ToInt32(enumImportColumn.Tonw)];
+                    stZip.strTown = strFields[Convert.ToInt32(enumImportColumn.Town)];
 
                     // When several rows share one seven-digit code, only the first row is kept,
                     // because later duplicates are skipped.

@@ -609,7 +609,7 @@ namespace Evnovex
         {
             // Counts grid rows whose internal number cell is empty, null or blank once converted
             // to a string.
-            int nReuslt = 0;
+            int nResult = 0;
 
             //"【指定グリッド内の 行 分 処理の繰り返し】"
             for (int i = 0; i < this.dataGridView_ClickPostMyPageList.RowCount; i++)
@@ -617,11 +617,11 @@ namespace Evnovex
                 //" 内部番号 が 未入力の時　"
                 if (sc.ConvertToString(this.dataGridView_ClickPostMyPageList.Rows[i].Cells[(int)enumClickPostMyPageList.ShippingInternalNumber].Value).Length < 1)
                 {
-                    nReuslt++;
+                    nResult++;
                 }
             }
 
-            return nReuslt;
+            return nResult;
         }
 
         #endregion

@@ -208,7 +208,7 @@ namespace Evnovex
 
                     // 受取人
                     string strDestinationName = sc.StringIndexOf2(strSource, "<td class=\"col_receiver\"", "\">", "</td>", ref nPos, ref nPosEnd);
-                    string strDestinationName_Shapping = sc.DeleteTag(strDestinationName).Replace("\n", "");
+                    string strDestinationName_Shaping = sc.DeleteTag(strDestinationName).Replace("\n", "");
 
                     // This looks for a link inside the receiver cell. Without one, no internal
                     // number is read, and strShippingInternalNumber keeps the value from the
@@ -306,7 +306,7 @@ namespace Evnovex
                         stInfoClickPostShipping.ShippingInternalNumber = strShippingInternalNumber;
                         stInfoClickPostShipping.ShippingTrackingNumberURL = strShippingTrackingNumberURL;
                         stInfoClickPostShipping.ShippingTrackingNumber = strShippingTrackingNumber;
-                        stInfoClickPostShipping.DestinationName = strDestinationName_Shapping;
+                        stInfoClickPostShipping.DestinationName = strDestinationName_Shaping;
                         stInfoClickPostShipping.ArticleProduct = strArticleProduct_Title;
 
                         // PDFファイルが保存済みなら印刷済みとする

@@ -378,7 +378,7 @@ namespace Evnovex
                     {
                         // The address cell is replaced only when the postcode is found. An unknown
                         // postcode leaves the address and the save flag as they were.
-                        dataGridView_ClickPostMyPageList.Rows[e.RowIndex].Cells[sc.ConvertToInt32(enumClickPostMyPageList.DestinationAddress)].Value = (strZipData.strPrefucture + strZipData.strCity + strZipData.strTonw);
+                        dataGridView_ClickPostMyPageList.Rows[e.RowIndex].Cells[sc.ConvertToInt32(enumClickPostMyPageList.DestinationAddress)].Value = (strZipData.strPrefecture + strZipData.strCity + strZipData.strTown);
                         // データベース保存フラグ更新
                         nDataSavedFlg = false;
                     }
@@ -654,9 +654,9 @@ namespace Evnovex
         private void ActionButtonEnable(bool nSelectOnly, int r)
         {
             bool nEnable;
-            bool nPrint1Dnable;
+            bool nPrint1Enable;
             bool nPrint2Enable;
-            bool nInfoCommnunicateEnable;
+            bool nInfoCommunicateEnable;
 
             if (nSelectOnly)
             {
@@ -673,23 +673,23 @@ namespace Evnovex
                 }
                 btn_SelectRowAdd.Enabled = nEnable;
 
-                nPrint1Dnable = false;
+                nPrint1Enable = false;
                 nPrint2Enable = false;
                 // A row counts when it is checked or selected. r is reused as the loop counter, so
                 // the row passed in is not used in this branch.
                 for (r = 0; r < dataGridView_ClickPostMyPageList.RowCount; r++)
                 {
-                    nInfoCommnunicateEnable = false;
+                    nInfoCommunicateEnable = false;
                     if (Convert.ToBoolean(dataGridView_ClickPostMyPageList.Rows[r].Cells[sc.ConvertToInt32(enumClickPostMyPageList.Check)].Value))
                     {
-                        nInfoCommnunicateEnable = true;
+                        nInfoCommunicateEnable = true;
                     }
                     else if (dataGridView_ClickPostMyPageList.Rows[r].Selected)
                     {
-                        nInfoCommnunicateEnable = true;
+                        nInfoCommunicateEnable = true;
                     }
 
-                    if (nInfoCommnunicateEnable)
+                    if (nInfoCommunicateEnable)
                     {
                         // ラベル印刷
                         int nClickPost_LabelPrint = sc.ConvertToInt32(dataGridView_ClickPostMyPageList.Rows[r].Cells[sc.ConvertToInt32(enumClickPostMyPageList.ClickPost_LabelPrint)].Tag);
@@ -698,7 +698,7 @@ namespace Evnovex
                         if (nClickPost_LabelPrint == sc.ConvertToInt32(PublicValue.enumClickPost_LabelPrint.Print)
                             || nClickPost_LabelPrint == sc.ConvertToInt32(PublicValue.enumClickPost_LabelPrint.Printed))
                         {
-                            nPrint1Dnable = true;
+                            nPrint1Enable = true;
                         }
 
                         // 配送情報
@@ -711,7 +711,7 @@ namespace Evnovex
 
                     // The scan stops as soon as one counted row allows printing and one is still
                     // not shipped, since more rows cannot change either flag.
-                    if (nPrint1Dnable && nPrint2Enable)
+                    if (nPrint1Enable && nPrint2Enable)
                     {
                         break;
                     }

@@ -89,11 +89,11 @@ namespace Evnovex
 
                 // After the submit click, the code pauses 7 s (7000 ms) to let the payment page
                 // move on before the URL is polled.
-                int LE3sec = Environment.TickCount + 7000;
+                int LE7sec = Environment.TickCount + 7000;
                 while (true)
                 {
                     System.Windows.Forms.Application.DoEvents();
-                    if (LE3sec < Environment.TickCount)
+                    if (LE7sec < Environment.TickCount)
                     {
                         break;
                     }
@@ -326,13 +326,13 @@ namespace Evnovex
                     }
                 }
 
-                // This is a fixed 10 s (10000 ms) pause, not a one-minute one, while the PDF is
-                // produced. The loop has no early exit.
-                int TE1min = Environment.TickCount + 10000;
+                // This is a fixed 10 s (10000 ms) pause while the PDF is produced. The loop has no
+                // early exit.
+                int TE10sec = Environment.TickCount + 10000;
                 while (true)
                 {
                     System.Windows.Forms.Application.DoEvents();
-                    if (TE1min < Environment.TickCount)
+                    if (TE10sec < Environment.TickCount)
                     {
                         break;
                     }
@@ -721,9 +721,9 @@ namespace Evnovex
         private enumPaymentSettlement PaymentSettlement(string strWebSite, string strWalletCreditCardUnder4, string strPassword)
         {
             //初期化
-            enumPaymentSettlement rtInt = enumPaymentSettlement.NotSet;
+            enumPaymentSettlement rtResult = enumPaymentSettlement.NotSet;
 
-            string tagCash = "";
+            string tagCardID = "";
 
             //時刻かラグがあるので
             ProcessWait();
@@ -787,7 +787,7 @@ namespace Evnovex
                         int nRead1 = 0;
                         int nRead2 = 0;
                         string strWork = "";
-                        // The loop walks each <label> element in turn. tagCash keeps the for
+                        // The loop walks each <label> element in turn. tagCardID keeps the for
                         // attribute of the last label read, which is the matching card when the
                         // loop breaks; when no label matches, the method returns NotSet.
                         while (true)
@@ -796,13 +796,13 @@ namespace Evnovex
                             // No label matched the given card: nothing is chosen and nothing paid.
                             if (strWork.Length <= 0)
                             {
-                                return rtInt;
+                                return rtResult;
                             }
 
                             int nRead3 = 0;
                             int nRead4 = 0;
 
-                            tagCash = sc.StringIndexOf(strWork, "for=\"", "\"", ref nRead3, ref nRead4, true, false);
+                            tagCardID = sc.StringIndexOf(strWork, "for=\"", "\"", ref nRead3, ref nRead4, true, false);
 
                             //Yahooウォレット内の値で指定しているカードなら
                             nRead3 = nRead4 + 1;
@@ -810,7 +810,7 @@ namespace Evnovex
                             // The card matches when its "下4桁" text contains the given last four
                             // digits. An empty strWalletCreditCardUnder4 matches the first label
                             // that has a for attribute.
-                            if (tagCash.Length > 0 && tagCard.IndexOf(strWalletCreditCardUnder4) >= 0)
+                            if (tagCardID.Length > 0 && tagCard.IndexOf(strWalletCreditCardUnder4) >= 0)
                             {
                                 break;
                             }
@@ -824,7 +824,7 @@ namespace Evnovex
                     sb.Clear();
                     // The element id is quoted and escaped by JsonConvert.ToString, so ids
                     // containing quotes cannot break the script.
-                    sb.AppendLine("document.getElementById(" + JsonConvert.ToString(tagCash, '\'') + ").checked = 1;");
+                    sb.AppendLine("document.getElementById(" + JsonConvert.ToString(tagCardID, '\'') + ").checked = 1;");
 
                     //セキュリティコード
                     string strCVVValue = strPassword;
@@ -877,7 +877,7 @@ namespace Evnovex
 
                         if (val_opt.taskCompletedMaxCount > 0)
                         {
-                            rtInt = enumPaymentSettlement.CompleteBtn;
+                            rtResult = enumPaymentSettlement.CompleteBtn;
                         }
 
                         ProcessWait();
@@ -895,15 +895,15 @@ namespace Evnovex
                 // without touching the page.
                 if (frmLogin.strWebSite == "Amazon")
                 {
-                    rtInt = enumPaymentSettlement.CompleteBtn;
+                    rtResult = enumPaymentSettlement.CompleteBtn;
                 }
             }
             catch
             {
-                rtInt = enumPaymentSettlement.NotSet;
+                rtResult = enumPaymentSettlement.NotSet;
             }
 
-            return rtInt;
+            return rtResult;
         }
 
         private bool PaymentFinalized(string strWebSite)
@@ -1038,11 +1038,11 @@ namespace Evnovex
                     }
 
                     //よく途中で処理を打ち切られるので待機用の時間と抜け処理を入れます
-                    int LE1sec = Environment.TickCount + 10000;
+                    int LE10sec = Environment.TickCount + 10000;
                     while (true)
                     {
                         System.Windows.Forms.Application.DoEvents();
-                        if (LE1sec < Environment.TickCount)
+                        if (LE10sec < Environment.TickCount)
                         {
                             break;
                         }

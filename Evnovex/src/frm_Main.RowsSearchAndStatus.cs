@@ -63,7 +63,7 @@ namespace Evnovex
                         }
 
                         string strTrackingNumber = sc.ConvertToString(dataGridView_ClickPostMyPageList.Rows[r].Cells[sc.ConvertToInt32(enumClickPostMyPageList.ShippingTrackingNumber)].Value);
-                        string strTrackingNumberMultyPrint = sc.ConvertToString(dataGridView_ClickPostMyPageList.Rows[r].Cells[sc.ConvertToInt32(enumClickPostMyPageList.ShippingTrackingNumberMultiPrint)].Value);
+                        string strTrackingNumberMultiPrint = sc.ConvertToString(dataGridView_ClickPostMyPageList.Rows[r].Cells[sc.ConvertToInt32(enumClickPostMyPageList.ShippingTrackingNumberMultiPrint)].Value);
 
                         // A row with no tracking number is not printed, but the browser is still
                         // sent back to the top page for it.
@@ -71,9 +71,9 @@ namespace Evnovex
                         {
                             // When a multi-print number is present, it is printed in place of the
                             // plain tracking number.
-                            if(strTrackingNumberMultyPrint.Length > 0)
+                            if(strTrackingNumberMultiPrint.Length > 0)
                             {
-                                strTrackingNumber = strTrackingNumberMultyPrint;
+                                strTrackingNumber = strTrackingNumberMultiPrint;
                             }
 
                             nResult = PrintClickPostMyPageList(strTrackingNumber);
@@ -89,13 +89,13 @@ namespace Evnovex
                 {
                     // Without nSelectOnly only row r is printed, so r must be a valid row index.
                     string strTrackingNumber = sc.ConvertToString(dataGridView_ClickPostMyPageList.Rows[r].Cells[sc.ConvertToInt32(enumClickPostMyPageList.ShippingTrackingNumber)].Value);
-                    string strTrackingNumberMultyPrint = sc.ConvertToString(dataGridView_ClickPostMyPageList.Rows[r].Cells[sc.ConvertToInt32(enumClickPostMyPageList.ShippingTrackingNumberMultiPrint)].Value);
+                    string strTrackingNumberMultiPrint = sc.ConvertToString(dataGridView_ClickPostMyPageList.Rows[r].Cells[sc.ConvertToInt32(enumClickPostMyPageList.ShippingTrackingNumberMultiPrint)].Value);
 
                     if (strTrackingNumber.Length > 0)
                     {
-                        if (strTrackingNumberMultyPrint.Length > 0)
+                        if (strTrackingNumberMultiPrint.Length > 0)
                         {
-                            strTrackingNumber = strTrackingNumberMultyPrint;
+                            strTrackingNumber = strTrackingNumberMultiPrint;
                         }
 
                         nResult = PrintClickPostMyPageList(strTrackingNumber);
@@ -707,7 +707,7 @@ namespace Evnovex
 
             //送り状番号がなければ印字前
             string strTrackingNumber = sc.ConvertToString(dataGridView_ClickPostMyPageList.Rows[r].Cells[sc.ConvertToInt32(enumClickPostMyPageList.ShippingTrackingNumber)].Value);
-            string strTrackingNumberMultyPrint = sc.ConvertToString(dataGridView_ClickPostMyPageList.Rows[r].Cells[sc.ConvertToInt32(enumClickPostMyPageList.ShippingTrackingNumberMultiPrint)].Value);
+            string strTrackingNumberMultiPrint = sc.ConvertToString(dataGridView_ClickPostMyPageList.Rows[r].Cells[sc.ConvertToInt32(enumClickPostMyPageList.ShippingTrackingNumberMultiPrint)].Value);
 
             // With no tracking number, the existing Tag decides the label text. With one, the
             // presence of the PDF decides it and also rewrites the Tag.
@@ -741,9 +741,9 @@ namespace Evnovex
             {
                 // The multi-print number takes precedence for the PDF lookup, as it does when
                 // printing.
-                if(strTrackingNumberMultyPrint.Length > 0)
+                if(strTrackingNumberMultiPrint.Length > 0)
                 {
-                    strTrackingNumber = strTrackingNumberMultyPrint;
+                    strTrackingNumber = strTrackingNumberMultiPrint;
                 }
 
                 //送り状番号がある場合は送り状PDFファイルがあるか無いか調べる

@@ -17,7 +17,7 @@ namespace Evnovex
         bool nProductFlg = false;
         int nRestCount = 0;  // 試用残回数
         bool nStop = false;
-        bool DataBeseFileExistFlg = false;
+        bool DataBaseFileExistFlg = false;
         bool nDataSavedFlg = false;
 
         private string strRegistryKey = "";
@@ -34,7 +34,7 @@ namespace Evnovex
         string strAddressLabelShippingTrackingNumber = "";
         string strUserID = String.Empty;
         string strDataBase = "";
-        string strDataBeseFileName = "";
+        string strDataBaseFileName = "";
         string strBasicDataBaseName = "DataBase_Evnovex_Base.mdb";
         string strDestinationZipCodeSrc = "";
         int nSelColumnIndex = -1;
@@ -251,13 +251,13 @@ namespace Evnovex
                 // instance before this point are discarded.
                 val_opt = new PublicValue();
 
-                if (Directory.Exists(val_opt.strDataBeseFolder) == false)
+                if (Directory.Exists(val_opt.strDataBaseFolder) == false)
                 {
-                    Directory.CreateDirectory(val_opt.strDataBeseFolder);
+                    Directory.CreateDirectory(val_opt.strDataBaseFolder);
                 }
                 // The folders are created before being stored in the options, so later database
                 // and PDF writes have a target.
-                val_opt.Option.DataBaseFolder = val_opt.strDataBeseFolder;
+                val_opt.Option.DataBaseFolder = val_opt.strDataBaseFolder;
 
                 if (Directory.Exists(val_opt.strPrintFileSaveFolderBase) == false)
                 {
@@ -465,7 +465,7 @@ namespace Evnovex
 
                     // The unsaved-data prompt applies only once a database file exists for the
                     // current data.
-                    if (DataBeseFileExistFlg)
+                    if (DataBaseFileExistFlg)
                     {
                         if (nDataSavedFlg == false)
                         {

@@ -596,15 +596,15 @@ namespace Evnovex
             {
                 // The clipboard may hold no data or non-text data; both cases skip the paste
                 // without a message.
-                IDataObject ClipbordData = Clipboard.GetDataObject();
-                if (ClipbordData != null)
+                IDataObject ClipboardData = Clipboard.GetDataObject();
+                if (ClipboardData != null)
                 {
-                    if (ClipbordData.GetDataPresent(DataFormats.Text))
+                    if (ClipboardData.GetDataPresent(DataFormats.Text))
                     {
-                        String ClipbordString = Clipboard.GetText();
+                        String ClipboardString = Clipboard.GetText();
                         // The text is handed over as is, starting from the remembered cell, for
                         // splitting across cells.
-                        this.SetDropDataGridViewClickPostMyPageList(nSelRowIndex, nSelColumnIndex, ClipbordString);
+                        this.SetDropDataGridViewClickPostMyPageList(nSelRowIndex, nSelColumnIndex, ClipboardString);
                     }
                 }
             }
@@ -671,17 +671,17 @@ namespace Evnovex
                     }
 
                     //データベースファイル存在確認、無かったら基本データベースファイルを新規作成
-                    this.DataBeseFileExistFlg = false;
+                    this.DataBaseFileExistFlg = false;
                     //完全なファイル名の生成
-                    this.strDataBeseFileName = val_opt.strDataBeseFolder + "\\" + strDataBase;
+                    this.strDataBaseFileName = val_opt.strDataBaseFolder + "\\" + strDataBase;
                     // The loop runs at most twice: a missing user database is copied from the base
                     // file, and the next pass finds it and sets the flag. It only exits without
                     // the flag when the base file is missing as well.
                     while (true)
                     {
-                        if (File.Exists(this.strDataBeseFileName))
+                        if (File.Exists(this.strDataBaseFileName))
                         {
-                            this.DataBeseFileExistFlg = true;
+                            this.DataBaseFileExistFlg = true;
                             break;
                         }
                         else
@@ -693,12 +693,12 @@ namespace Evnovex
                             }
 
                             //基本ファイルから新規作成
-                            File.Copy(Application.StartupPath + "\\" + this.strBasicDataBaseName, this.strDataBeseFileName);
+                            File.Copy(Application.StartupPath + "\\" + this.strBasicDataBaseName, this.strDataBaseFileName);
                         }
                     }
 
                     //基本データベースがない
-                    if (!this.DataBeseFileExistFlg)
+                    if (!this.DataBaseFileExistFlg)
                     {
                         // Without a base database the login stops here, and the database path is
                         // left unchanged.
@@ -709,7 +709,7 @@ namespace Evnovex
 
                     //既存のユーザーデータベースもしくは、完成した新規データベースの場合ここが実行される
                     //データベースFILEパスを再設定
-                    this.DBAccess.SetDataBaseMDB(strDataBeseFileName);
+                    this.DBAccess.SetDataBaseMDB(strDataBaseFileName);
 
                     //フォームタイトル
                     SetFormTitle();
