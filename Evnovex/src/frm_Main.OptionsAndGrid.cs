@@ -87,11 +87,7 @@ namespace Evnovex
                 obj = val_opt.Option.DestinationHonorific;
                 reg.SetValue("CsvFileImport_Honorific", obj);
 
-                obj = reg.GetValue("ClickPostLabelPrint");
-                val_opt.Option.ClickPostLabelPrint = sc.ConvertToInt32(sc.ConvertToString(obj));
-
-                // The radio button decides the stored mode, so the value read from the registry
-                // just above is always replaced before it is written.
+                // The radio button decides the stored mode.
                 if (rdoBtn_OneLabelPrint.Checked)
                 {
                     val_opt.Option.ClickPostLabelPrint = sc.ConvertToInt32(PublicValue.enumLabelPrintMode.OneLabelPrint);
@@ -270,7 +266,6 @@ namespace Evnovex
             DataGridViewComboBoxColumn col_ShippingDelivery = new DataGridViewComboBoxColumn();
             col_ShippingDelivery.HeaderText = "配達業者";
             col_ShippingDelivery.Width = 100;
-            col_ShippingDelivery.Visible = false;
             col_ShippingDelivery.Visible = false;
             col_ShippingDelivery.SortMode = DataGridViewColumnSortMode.NotSortable;
             dataGridView_ClickPostMyPageList.Columns.Add(col_ShippingDelivery);

@@ -205,21 +205,16 @@ namespace Evnovex
                 InitializeWebView();
                 SetWebViewEvent();
 
-                // The time-span selector and test button are shown only in test mode. Each
-                // visibility line is set twice with the same value.
+                // The time-span selector and test button are shown only in test mode.
                 if (val_opt.nTestMode)
                 {
                     btn_Test01.Visible = true;
-                    cmbBox_GetClickPostTopShippingListTimeSpan.Visible = true;
-                    label_TimeSpan.Visible = true;
                     cmbBox_GetClickPostTopShippingListTimeSpan.Visible = true;
                     label_TimeSpan.Visible = true;
                 }
                 else
                 {
                     btn_Test01.Visible = false;
-                    cmbBox_GetClickPostTopShippingListTimeSpan.Visible = false;
-                    label_TimeSpan.Visible = false;
                     cmbBox_GetClickPostTopShippingListTimeSpan.Visible = false;
                     label_TimeSpan.Visible = false;
                 }
@@ -298,9 +293,9 @@ namespace Evnovex
                     frmSplash.ProgressMessage = "郵便データ読込み中……(3/4)";
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(0);
-                    string fd1 = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-                    string fd2 = fd1 + @"\sumire\evnovex\ZipData\KEN_ALL.CSV";
-                    Zip.GetZipData(fd2);
+                    string strLocalAppData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+                    string strZipDataFile = strLocalAppData + @"\sumire\evnovex\ZipData\KEN_ALL.CSV";
+                    Zip.GetZipData(strZipDataFile);
                 }
 
                 // This sets strRegistryKey, which LoadRegistry, SaveRegistry and the login form's
@@ -427,9 +422,9 @@ namespace Evnovex
                 // ログイン情報設定
                 frmLogin = new Login.frm_Login();
                 frmLogin.SetAuthDataRegistryKey(strRegistryKey);
-                string fd01 = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-                string fd02 = fd01 + @"\sumire\evnovex";
-                frmLogin.SetAuthDataDataFolder(fd02);
+                string strLocalAppDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+                string strAuthDataFolder = strLocalAppDataFolder + @"\sumire\evnovex";
+                frmLogin.SetAuthDataDataFolder(strAuthDataFolder);
                 frmLogin.SetApplicationName(Properties.Resources.ApplicationName);
                 frmLogin.SetLoginManual(@"はつかんからクリックポストで申込を行うYahoo!JAPAN IDのログインを行います。" + "\n" + "ログインは必ず行って下さい。");
                 frmLogin.SetLoginEditManual(@"はつかんからクリックポストで申込を行うYahoo!JAPAN IDのログイン情報を登録します。");
