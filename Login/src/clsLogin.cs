@@ -151,16 +151,15 @@ namespace Login
             // setting the flag builds a new grid.
             if (nTestMode == true)
             {
-                // Columns 1 and 3 hold the login ID and the password, and they are shown only in
-                // test mode. The column order must match enumLoginList, because other code
-                // addresses cells by these numbers.
-                dgv.Columns[1].Visible = true;
-                dgv.Columns[3].Visible = true;
+                // The login ID and password columns are shown only in test mode. The column order
+                // must match enumLoginList, by which cells are addressed.
+                dgv.Columns[(int)enumLoginList.ID].Visible = true;
+                dgv.Columns[(int)enumLoginList.Password].Visible = true;
             }
             else
             {
-                dgv.Columns[1].Visible = false;
-                dgv.Columns[3].Visible = false;
+                dgv.Columns[(int)enumLoginList.ID].Visible = false;
+                dgv.Columns[(int)enumLoginList.Password].Visible = false;
             }
 
             return dgv;
@@ -192,7 +191,7 @@ namespace Login
                     // Rows are matched on column 1 (the login ID) with exact, case-sensitive
                     // string comparison; the first matching row wins, and nCount keeps its index
                     // after the break.
-                    strLoginID = sc.ConvertToString(dataGridView_Login.Rows[nCount].Cells[1].Value);
+                    strLoginID = sc.ConvertToString(dataGridView_Login.Rows[nCount].Cells[(int)enumLoginList.ID].Value);
                     if (strLoginID == NewID)
                     {
                         fChg = true;
@@ -204,10 +203,10 @@ namespace Login
             //要素の変更
             if (fChg == true)
             {
-                dataGridView_Login.Rows[nCount].Cells[0].Value = NewWebSite;
-                dataGridView_Login.Rows[nCount].Cells[1].Value = NewID;
-                dataGridView_Login.Rows[nCount].Cells[2].Value = NewUserID;
-                dataGridView_Login.Rows[nCount].Cells[3].Value = NewPassword;
+                dataGridView_Login.Rows[nCount].Cells[(int)enumLoginList.WebSite].Value = NewWebSite;
+                dataGridView_Login.Rows[nCount].Cells[(int)enumLoginList.ID].Value = NewID;
+                dataGridView_Login.Rows[nCount].Cells[(int)enumLoginList.UserID].Value = NewUserID;
+                dataGridView_Login.Rows[nCount].Cells[(int)enumLoginList.Password].Value = NewPassword;
 
                 // The active marker goes into the Tag of column 4, not its Value.
                 // SetAllAuthDataToFile reads only that Tag, so the grid shows nothing in the 使用
@@ -215,7 +214,7 @@ namespace Login
                 nUseIndex = AuthorityData.GetUseLoginIDIndex();
                 if (nUseIndex == nCount)
                 {
-                    dataGridView_Login.Rows[nCount].Cells[4].Tag = "1";
+                    dataGridView_Login.Rows[nCount].Cells[(int)enumLoginList.UseIDStatus].Tag = "1";
                 }
             }
             else
@@ -225,10 +224,10 @@ namespace Login
                 // one. This branch fills it from the current-login fields strWebSite, strID,
                 // strUserID and strPassword, not from the New* arguments.
                 dataGridView_Login.RowCount = dataGridView_Login.RowCount + 1;
-                dataGridView_Login.Rows[nCount].Cells[0].Value = strWebSite;
-                dataGridView_Login.Rows[nCount].Cells[1].Value = strID;
-                dataGridView_Login.Rows[nCount].Cells[2].Value = strUserID;
-                dataGridView_Login.Rows[nCount].Cells[3].Value = strPassword;
+                dataGridView_Login.Rows[nCount].Cells[(int)enumLoginList.WebSite].Value = strWebSite;
+                dataGridView_Login.Rows[nCount].Cells[(int)enumLoginList.ID].Value = strID;
+                dataGridView_Login.Rows[nCount].Cells[(int)enumLoginList.UserID].Value = strUserID;
+                dataGridView_Login.Rows[nCount].Cells[(int)enumLoginList.Password].Value = strPassword;
             }
             nAllIDCount = dataGridView_Login.RowCount;
 
@@ -256,10 +255,10 @@ namespace Login
                 {
                     AuthorityData.GetAuthData(nCount);
 
-                    dataGridView_Login.Rows[nCount].Cells[0].Value = AuthorityData.strWebSite;
-                    dataGridView_Login.Rows[nCount].Cells[1].Value = AuthorityData.strID;
-                    dataGridView_Login.Rows[nCount].Cells[2].Value = AuthorityData.strUserID;
-                    dataGridView_Login.Rows[nCount].Cells[3].Value = AuthorityData.strPassword;
+                    dataGridView_Login.Rows[nCount].Cells[(int)enumLoginList.WebSite].Value = AuthorityData.strWebSite;
+                    dataGridView_Login.Rows[nCount].Cells[(int)enumLoginList.ID].Value = AuthorityData.strID;
+                    dataGridView_Login.Rows[nCount].Cells[(int)enumLoginList.UserID].Value = AuthorityData.strUserID;
+                    dataGridView_Login.Rows[nCount].Cells[(int)enumLoginList.Password].Value = AuthorityData.strPassword;
                     
                     // The active index is read again on every pass but does not depend on the
                     // loop. Exactly one row gets Tag "1" when the index lies between 0 and the
@@ -267,7 +266,7 @@ namespace Login
                     nNextIDIndex = AuthorityData.GetUseLoginIDIndex();
                     if(nNextIDIndex == nCount )
                     {
-                        dataGridView_Login.Rows[nCount].Cells[4].Tag = "1";
+                        dataGridView_Login.Rows[nCount].Cells[(int)enumLoginList.UseIDStatus].Tag = "1";
                     }
                 }
             }
@@ -296,11 +295,11 @@ namespace Login
             {
                 for (nCount = 0; nCount < nOneRows; nCount++)
                 {
-                    AuthorityData.strWebSite = sc.ConvertToString(dataGridView_Login.Rows[nCount].Cells[0].Value);
-                    AuthorityData.strID = sc.ConvertToString(dataGridView_Login.Rows[nCount].Cells[1].Value);
-                    AuthorityData.strUserID = sc.ConvertToString(dataGridView_Login.Rows[nCount].Cells[2].Value);
-                    AuthorityData.strPassword = sc.ConvertToString(dataGridView_Login.Rows[nCount].Cells[3].Value);
-                    strTMP = sc.ConvertToString(dataGridView_Login.Rows[nCount].Cells[4].Tag);
+                    AuthorityData.strWebSite = sc.ConvertToString(dataGridView_Login.Rows[nCount].Cells[(int)enumLoginList.WebSite].Value);
+                    AuthorityData.strID = sc.ConvertToString(dataGridView_Login.Rows[nCount].Cells[(int)enumLoginList.ID].Value);
+                    AuthorityData.strUserID = sc.ConvertToString(dataGridView_Login.Rows[nCount].Cells[(int)enumLoginList.UserID].Value);
+                    AuthorityData.strPassword = sc.ConvertToString(dataGridView_Login.Rows[nCount].Cells[(int)enumLoginList.Password].Value);
+                    strTMP = sc.ConvertToString(dataGridView_Login.Rows[nCount].Cells[(int)enumLoginList.UseIDStatus].Tag);
 
                     if (strTMP == "1")
                     {
