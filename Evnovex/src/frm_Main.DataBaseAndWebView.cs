@@ -650,7 +650,7 @@ namespace Evnovex
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void webViewAddNewWindow3Main_Navigating(object sender, WebBrowserNavigatingEventArgs e)
+        private void webViewMain_Navigating(object sender, WebBrowserNavigatingEventArgs e)
         {
             //"【出力確認】
             if (val_opt.Option.HTMLSourceOutput)
@@ -783,7 +783,7 @@ namespace Evnovex
         /// </summary>
         /// <param name="strURL">対象リンクURL</param>
         /// <returns></returns>
-        private int NavigateSubInfoOnwebViewAddNewWindow3Sub(string strURL)
+        private int NavigateSubInfoOnWebViewSub(string strURL)
         {
             // Return values: -1 means the URL is not a target, the source came back empty, or the
             // user cancelled; 0 means a script or anchor link treated as no link; 1 means the link
@@ -906,7 +906,7 @@ namespace Evnovex
         /// PDFラベル ファイル保存対応
         /// </summary>
         /// <returns></returns>
-        private bool PrintLabelwebViewAddNewWindow3Sub(string strURL)
+        private bool PrintLabelWebViewSub(string strURL)
         {
             // Only http(s) URLs on the label path are treated as label pages. Anything else
             // returns false with no side effects.

@@ -913,8 +913,8 @@ namespace Evnovex
             this.webViewMain.Size = new System.Drawing.Size(452, 261);
             this.webViewMain.TabIndex = 0;
             this.webViewMain.ZoomFactor = 1D;
-            this.webViewMain.NavigationStarting += new System.EventHandler<Microsoft.Web.WebView2.Core.CoreWebView2NavigationStartingEventArgs>(this.webViewAddNewWindow3Main_NavigationStarting);
-            this.webViewMain.NavigationCompleted += new System.EventHandler<Microsoft.Web.WebView2.Core.CoreWebView2NavigationCompletedEventArgs>(this.webViewAddNewWindow3Main_NavigationCompleted);
+            this.webViewMain.NavigationStarting += new System.EventHandler<Microsoft.Web.WebView2.Core.CoreWebView2NavigationStartingEventArgs>(this.webViewMain_NavigationStarting);
+            this.webViewMain.NavigationCompleted += new System.EventHandler<Microsoft.Web.WebView2.Core.CoreWebView2NavigationCompletedEventArgs>(this.webViewMain_NavigationCompleted);
             // 
             // webViewSub
             // 
@@ -927,8 +927,8 @@ namespace Evnovex
             this.webViewSub.Size = new System.Drawing.Size(452, 118);
             this.webViewSub.TabIndex = 0;
             this.webViewSub.ZoomFactor = 1D;
-            this.webViewSub.NavigationStarting += new System.EventHandler<Microsoft.Web.WebView2.Core.CoreWebView2NavigationStartingEventArgs>(this.webViewAddNewWindow3Sub_NavigationStarting);
-            this.webViewSub.NavigationCompleted += new System.EventHandler<Microsoft.Web.WebView2.Core.CoreWebView2NavigationCompletedEventArgs>(this.webViewAddNewWindow3Sub_NavigationCompleted);
+            this.webViewSub.NavigationStarting += new System.EventHandler<Microsoft.Web.WebView2.Core.CoreWebView2NavigationStartingEventArgs>(this.webViewSub_NavigationStarting);
+            this.webViewSub.NavigationCompleted += new System.EventHandler<Microsoft.Web.WebView2.Core.CoreWebView2NavigationCompletedEventArgs>(this.webViewSub_NavigationCompleted);
             // 
             // splitContainerMain
             // 

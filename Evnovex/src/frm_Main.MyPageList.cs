@@ -517,7 +517,7 @@ namespace Evnovex
                     continue;
                 }
                 ProcessWait(1);
-                int nDownLoadTimeout = NavigateSubInfoOnwebViewAddNewWindow3Sub(strHref);
+                int nDownLoadTimeout = NavigateSubInfoOnWebViewSub(strHref);
                 if (nDownLoadTimeout == 0)
                 {
                     // 再度トライしても失敗
@@ -602,7 +602,7 @@ namespace Evnovex
                     continue;
                 }
                 ProcessWait(1);
-                int nDownLoadTimeout = NavigateSubInfoOnwebViewAddNewWindow3Sub(strHref);
+                int nDownLoadTimeout = NavigateSubInfoOnWebViewSub(strHref);
                 if (nDownLoadTimeout == 0)
                 {
                     // 再度トライしても失敗

@@ -154,20 +154,20 @@ namespace Evnovex
             }
         }
 
-        private void webViewAddNewWindow3Main_NewWindow(object sender, System.ComponentModel.CancelEventArgs e)
+        private void webViewMain_NewWindow(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // NewWindowイベントはキャンセルすること
             e.Cancel = true;
         }
 
-        private void webViewAddNewWindow3Main_NavigationStarting(object sender, CoreWebView2NavigationStartingEventArgs e)
+        private void webViewMain_NavigationStarting(object sender, CoreWebView2NavigationStartingEventArgs e)
         {
             // The download flag is false from navigation start until a successful completion. Code
             // polling it can tell a page load is still running.
             val_opt.webViewMainDownLoadFlg = false;
         }
 
-        private void webViewAddNewWindow3Main_NavigationCompleted(object sender, CoreWebView2NavigationCompletedEventArgs e)
+        private void webViewMain_NavigationCompleted(object sender, CoreWebView2NavigationCompletedEventArgs e)
         {
             // A failed navigation leaves the flag false, so polling code keeps treating the page
             // as not loaded.
@@ -177,12 +177,12 @@ namespace Evnovex
             }
         }
 
-        private void webViewAddNewWindow3Sub_NavigationStarting(object sender, CoreWebView2NavigationStartingEventArgs e)
+        private void webViewSub_NavigationStarting(object sender, CoreWebView2NavigationStartingEventArgs e)
         {
             val_opt.webViewSubDownLoadFlg = false;
         }
 
-        private void webViewAddNewWindow3Sub_NavigationCompleted(object sender, CoreWebView2NavigationCompletedEventArgs e)
+        private void webViewSub_NavigationCompleted(object sender, CoreWebView2NavigationCompletedEventArgs e)
         {
             if (e.IsSuccess)
             {
@@ -191,7 +191,7 @@ namespace Evnovex
                 // print is only triggered once the sub view is on that page.
                 if (CheckNextLocationOnWebViewSub(@"https://clickpost.jp/labels/label/"))
                 {
-                    PrintLabelwebViewAddNewWindow3Sub(PrintLabelURL);
+                    PrintLabelWebViewSub(PrintLabelURL);
                 }
             }
         }
