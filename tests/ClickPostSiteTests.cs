@@ -125,6 +125,9 @@ namespace Evnovex.Tests
                 Assert.Single(Directory.GetFiles(Path.Combine(spool, "default")));
 
                 // Job 4: the history comes back from My Page and the detail pages.
+                WebView2 sub = main.Control<WebView2>("webViewSub");
+                int loads = 0;
+                sub.NavigationCompleted += (s, e) => loads++;
                 main.Grid.Rows.Clear();
                 main.Click("btn_GetClickPostTopShippingList_Click");
                 Assert.Equal(2, main.Grid.RowCount);
@@ -132,10 +135,22 @@ namespace Evnovex.Tests
                 Assert.Equal("山田太郎", main.Cell(0, Col.DestinationName));
                 Assert.Equal("1000001", main.Cell(0, Col.DestinationZipCode));
                 Assert.Equal("東京都千代田区千代田1-1", main.Cell(0, Col.DestinationAddress));
+                int fullLoads = loads;
 
                 // Job 3: the top page button signs in again from the site's top page.
                 main.Click("btn_Login_Click");
                 Assert.Equal("https://clickpost.jp/mypage/index", Source(main, "webViewMain"));
+
+                // 中止 while the first detail page is read ends the fetch with fewer page loads
+                // than letting it run, not with five tries of each detail read.
+                loads = 0;
+                sub.NavigationCompleted += (s, e) =>
+                {
+                    if (sub.CoreWebView2.Source.Contains("show_history")) main.Control<ToolStripButton>("toolStripBtn_Stop").PerformClick();
+                };
+                main.Click("btn_GetClickPostTopShippingList_Click");
+                Assert.InRange(loads, 1, fullLoads - 1);
+                Assert.Equal("中止", main.Control<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
             }
         }
 

@@ -786,8 +786,9 @@ namespace Evnovex
         private int NavigateSubInfoOnWebViewSub(string strURL)
         {
             // Return values: -1 means the URL is not a target, the source came back empty, or the
-            // user cancelled; 0 means a script or anchor link treated as no link; 1 means the link
-            // click was run or its budget remains.
+            // user cancelled during the click; 0 means a script or anchor link treated as no link,
+            // or a stop request during the page search, so the callers try no more; 1 means the
+            // link click was run or its budget remains.
             int nResult = -1;
 
             bool nFoundflg = false;
@@ -826,7 +827,7 @@ namespace Evnovex
             Task ExecuteScriptRes;
             string strSrcDoc = "";
             // Keeps moving through list pages until the page source contains the link. An empty
-            // source or a stop request ends the search with -1.
+            // source ends the search with -1, a stop request with 0.
             do
             {
                 i++;
@@ -837,7 +838,7 @@ namespace Evnovex
                 strSrcDoc = GetWebViewSubDocumentAllOuterHTML();
                 if (strSrcDoc.Length < 1 || nStop)
                 {
-                    return nResult;
+                    return nStop ? 0 : nResult;
                 }
             }
             while (strSrcDoc.IndexOf(strURL) < 0);
